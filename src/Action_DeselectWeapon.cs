@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class Action_DeselectWeapon : MonoBehaviour, IAction {
+    public void Action () {
+        PlayerClass.WeapoDeselect ();
+    }
+}

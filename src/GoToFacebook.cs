@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public class GoToFacebook : MonoBehaviour {
+
+	void OnClick() {
+		Application.OpenURL(MySettings.facebookAdress);
+	}
+}

@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class GoToPrivacyPolicy : MonoBehaviour {
+
+	void OnClick() {
+		Application.OpenURL(MySettings.privacyPolicyAdress);
+	}
+
+}

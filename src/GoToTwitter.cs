@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class GoToTwitter : MonoBehaviour {
+
+	void OnClick() {
+		Application.OpenURL(MySettings.twitterAdress);
+	}
+
+}

@@ -1,0 +1,21 @@
+using UnityEngine;
+using UnityEngine.SceneManagement;
+
+public class IsObbExist : MonoBehaviour {
+
+	static string obb_package;
+	UILabel label;
+	string expPath;
+	bool canLoad = true;
+
+	void Start () {
+
+		if (canLoad) {
+			SceneManager.LoadScene("Manu");
+		}
+	}
+
+	void exit() {
+		Application.Quit();
+	}
+}

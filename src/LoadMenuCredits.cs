@@ -1,0 +1,11 @@
+using UnityEngine;
+using UnityEngine.SceneManagement;
+
+public class LoadMenuCredits : MonoBehaviour {
+
+	void Update () {
+		enabled = false;
+		MySettings.Credits = true;
+		SceneManager.LoadScene("Menu");
+	}
+}

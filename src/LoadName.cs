@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public static class LoadName {
+
+	public static string LoadSceneName = string.Empty;
+}

@@ -1,0 +1,9 @@
+using UnityEngine;
+using UnityEngine.SceneManagement;
+
+public class LoadSelected : MonoBehaviour {
+
+	void OnClick() {
+        SceneManager.LoadScene("LoadScreen");
+    }
+}

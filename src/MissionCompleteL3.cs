@@ -1,0 +1,28 @@
+/*
+ * Completes level 3 when Mission, scheduled 0.6 seconds after Start, finds the player within 2
+ * units of this object.
+ */
+using UnityEngine;
+
+public class MissionCompleteL3 : MonoBehaviour, IEndMission
+{
+	public bool missionComplete;
+
+	public bool IsMissionComplete()
+	{
+		return missionComplete;
+	}
+
+	private void Start()
+	{
+		Invoke("Mission", 0.6f);
+	}
+
+	private void Mission()
+	{
+		if ((Singles.Player.position - base.transform.position).sqrMagnitude < 4f)
+		{
+			missionComplete = true;
+		}
+	}
+}

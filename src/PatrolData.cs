@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class PatrolData : MonoBehaviour
+{
+	public float time;
+	public float action;
+}

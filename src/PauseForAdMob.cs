@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class PauseForAdMob : MonoBehaviour {
+    void OnEnable() {
+        Player.PauseForAdMob(true);
+    }
+    
+    void OnDisable() {
+        Player.PauseForAdMob(false);
+    }
+}

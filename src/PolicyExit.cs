@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class PolicyExit : MonoBehaviour 
+{
+    public GameObject quitPanel;
+
+    void OnClick() 
+    {
+        quitPanel.SetActive(quitPanel);
+    }
+}

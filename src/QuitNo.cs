@@ -1,0 +1,10 @@
+using UnityEngine;
+
+public class QuitNo : MonoBehaviour {
+
+	public void CancelQuit()
+	{
+		
+		
+	}
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public static class Tags
+{
+    public static string EnamySoldier = "EnamySoldier";
+}

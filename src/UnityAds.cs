@@ -1,0 +1,5 @@
+using UnityEngine;
+
+public class UnityAds : MonoBehaviour {
+	static UnityAds instance;
+}

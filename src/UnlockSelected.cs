@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class UnlockSelected : MonoBehaviour {
+    void OnClick () {
+        LevelUnlocker.UnlockLevel (MissionSelect.SelectedMission);
+    }
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class UnlockWatch : MonoBehaviour {
+    void OnClick () {
+    }
+}

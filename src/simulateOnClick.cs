@@ -1,0 +1,13 @@
+using UnityEngine;
+
+public class simulateOnClick : MonoBehaviour {
+
+    public KeyCode key = KeyCode.B;
+
+	// Update is called once per frame
+	void Update () {
+
+        if (Input.GetKey(key))
+            SendMessage("OnClick");        
+	}
+}

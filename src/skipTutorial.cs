@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class skipTutorial : MonoBehaviour {
+
+    public void OnClick()
+    {
+        Tutoriall.SkipTutorial = true;
+    }
+}
