@@ -105,7 +105,7 @@ public class CollectableCheckPoint : CollectableItem
 
     public override void Command()
     {
-        CheckpointUnlocker.Unlock(PreferVideo, Number);
+        CheckpointUnlockerO.Unlock(PreferVideo, Number);
     }
 
     public override bool AditionalCondition()

@@ -24,9 +24,9 @@ public class IDBools : MonoBehaviour
 		return instance.bools[ID];
 	}
 
-	public static void SetBool(int ID, bool Value=true)
+	public static void SetBool(int ID, bool value=true)
 	{
-		instance.bools[ID]=Value;
+		instance.bools[ID]=value;
 		if (OnValueChange!=null)
 		OnValueChange(ID);
 	}

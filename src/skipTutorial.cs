@@ -4,6 +4,6 @@ public class skipTutorial : MonoBehaviour {
 
     public void OnClick()
     {
-        Tutoriall.SkipTutorial = true;
+        TutorialManager.SkipTutorial = true;
     }
 }

@@ -1,0 +1,8 @@
+public enum AmmoType {
+	NoAmmo,
+	ammo792mm,
+	ammo9mm,
+	ammo45ACP,
+	ammoParabellum,
+	siringe
+}

@@ -1,0 +1,6 @@
+public enum Clips {
+	doorOpen,
+	doorClose,
+	doorLock,
+	metalGate
+}

@@ -1,0 +1,5 @@
+using UnityEngine;
+
+// Marks the head bone that an EnamyAI looks and listens from.
+public class EnamyEye : MonoBehaviour {
+}

@@ -1,0 +1,6 @@
+public enum Guns {
+	Empty,
+	luger,
+	Mp40,
+	mp44
+}

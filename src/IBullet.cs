@@ -1,0 +1,5 @@
+using UnityEngine;
+
+public interface IBullet {
+	void HitByBullet(ref RaycastHit hit);
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public interface ICorner {
+	bool CheckPlayer();
+	void GetPoint(ref CornerData data);
+}

@@ -1,0 +1,5 @@
+using UnityEngine;
+
+public interface IRatify {
+	bool IsValid();
+}

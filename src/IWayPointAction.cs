@@ -1,0 +1,5 @@
+using UnityEngine;
+
+public interface IWayPointAction {
+	void Action();
+}

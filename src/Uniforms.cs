@@ -1,0 +1,5 @@
+public enum Uniforms {
+	Civil,
+	Wermaht,
+	Officer
+}
