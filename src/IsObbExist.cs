@@ -11,7 +11,7 @@ public class IsObbExist : MonoBehaviour {
 	void Start () {
 
 		if (canLoad) {
-			SceneManager.LoadScene("Manu");
+			SceneManager.LoadScene("Menu");
 		}
 	}
 

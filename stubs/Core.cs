@@ -128,6 +128,7 @@ namespace UnityEngine
 				foreach (Type t in r.types)
 					if (GetComponent(t) == null) AddComponent(t);
 			Component c = (Component)Activator.CreateInstance(type, true);
+			if (c is MonoBehaviour) Cloner.FillDefaults(c);
 			Attach(c);
 			if (activeInHierarchy) World.Activate(c);
 			return c;

@@ -55,6 +55,7 @@ public class UISlider : MonoBehaviour
 public class UIToggle : MonoBehaviour
 {
 	public bool value;
+	void OnClick() { value = !value; }
 }
 
 public class UIScrollView : MonoBehaviour

@@ -1,0 +1,333 @@
+// The scenes the scripts load by name, built in code as the editor would have saved them: the
+// company screen with the consent window, the main menu, the loading screen and a small level.
+using System;
+using UnityEngine;
+
+public static class Scenes
+{
+	public static void Register()
+	{
+		Host.RegisterScene("CompanyScreen", CompanyScreen);
+		Host.RegisterScene("Menu", Menu);
+		Host.RegisterScene("LoadScreen", LoadScreen);
+		Host.RegisterScene("scene0", Scene0);
+	}
+
+	public static GameObject Obj(string name, GameObject parent = null, bool active = true)
+	{
+		var go = new GameObject(name);
+		if (parent != null) go.transform.SetParent(parent.transform, false);
+		if (!active) go.SetActive(false);
+		return go;
+	}
+
+	public static T Obj<T>(string name, GameObject parent = null, bool active = true) where T : Component
+	{
+		return Obj(name, parent, active).AddComponent<T>();
+	}
+
+	static T Set<T>(T target, string field, object value)
+	{
+		Host.SetField(target, field, value);
+		return target;
+	}
+
+	public static void CompanyScreen()
+	{
+		var ui = Obj("UI Root");
+		var fader = Obj<UITexture>("Fader", ui);
+		fader.color = Color.black;
+		var company = Obj<CompanyScreen>("CompanyScreen", ui);
+		company.texture_fader = fader;
+		company.label = Obj<UILabel>("Loading", ui, false);
+		company.Deley = 1;
+		company.fakeDeley = 2;
+		company.enabled = false;
+
+		company.language = Obj("LanguageWindow", ui, false);
+		string[] languages = { "English", "Portuguese", "Spanish" };
+		for (int i = 0; i < languages.Length; i++)
+		{
+			var button = Obj<SelectLanguage>(languages[i], company.language);
+			Set(button, "language", Enum.ToObject(Host.FieldType(button, "language"), i));
+			Set(button, "reciver", company.gameObject);
+		}
+
+		var policy = Obj("PolicyWindow", ui);
+		var accept = Obj<PolicyAccept>("Accept", policy);
+		Set(accept, "companyScreen", company);
+		Set(accept, "root", policy);
+		Set(accept, "checkBox", Obj<UIToggle>("Agree", policy));
+		Set(accept, "button", accept.gameObject.AddComponent<UIButton>());
+		Obj<GoToPrivacyPolicy>("PrivacyPolicy", policy);
+		Obj<PolicyExit>("Exit", policy).quitPanel = Obj("QuitPanel", ui, false);
+	}
+
+	public static void Menu()
+	{
+		var ui = Obj("UI Root");
+		Obj<AudioSource>("Music", ui).gameObject.AddComponent<AmbientSound>().Clips = new AudioClip[1];
+		var main = Obj("MainWindow", ui);
+		var menu = Obj<MainMenu>("MainMenu", ui, false);
+		menu.startButton = Obj("StartButton", main);
+		var startLabel = Obj<UILabel>("StartLabel", menu.startButton);
+		foreach (string label in new[] { "label_start", "label_cont", "label_credits", "label_qiut", "label_options",
+			"label_misionselect", "label_misionselect1", "label_unlock", "label_start2", "label_back" })
+			Set(menu, label, Obj<UILabel>(label, main));
+
+		var missions = Obj("MissionWindow", ui, false);
+		var showMissions = Obj<ShowMissionWindow>("MissionSelectButton", main);
+		showMissions.ToClose = new[] { main };
+		showMissions.ToOpen = new[] { missions };
+		Set(menu, "selectMissionButton", showMissions);
+		var select = Obj<MissionSelect>("MissionList", missions);
+		select.gameObject.AddComponent<UIScrollView>();
+		select.sprite = Obj<UISprite>("MiniScreen", missions);
+		select.startButton = Obj("Play", missions);
+		select.startButton.AddComponent<LoadSelected>();
+		select.unlockButton = Obj("UnlockButton", missions);
+		for (int i = 0; i < 3; i++)
+		{
+			var row = Obj<MissionClick>("Mission" + i, select.gameObject);
+			row.label = Obj<UILabel>("Name", row.gameObject);
+			row.lockSprite = Obj<UISprite>("Lock", row.gameObject);
+			row.button = row.gameObject.AddComponent<UIButton>();
+		}
+		Set(menu, "missionSelect", select);
+
+		var start = menu.startButton.AddComponent<ShowMissionWindow>();
+		start.ToClose = new[] { main };
+		start.ToOpen = new[] { missions };
+
+		var options = Obj("OptionsWindow", ui, false);
+		var open = Obj<OpenOptions>("Options", main);
+		open.window = options;
+		var look = Obj<LookSensivityChange>("LookSensivity", options);
+		look.lookSensivity = look.gameObject.AddComponent<UISlider>();
+		var cancel = Obj<OpButtonCancel>("OptionsOk", options);
+		cancel.window = options;
+
+		Obj<GoToFacebook>("Facebook", main);
+		var quit = Obj<QuitGame>("Quit", main);
+		menu.gameObject.SetActive(true);
+	}
+
+	public static void LoadScreen()
+	{
+		var ui = Obj("UI Root");
+		var load = Obj<LoadScene>("Loading", ui);
+		Set(load, "loadingUI", Obj<UISlider>("Progress", ui));
+		Set(load, "uITexture", Obj<UITexture>("Screen", ui));
+		Set(load, "screens", new Texture[] { new Texture { name = "ScreenLevel0" }, new Texture(), new Texture() });
+	}
+
+	// The player rig: the body that moves and turns, the chest and head that pitch, the camera
+	// with the weapon holster, and the HUD with its touch zones.
+	public static Player PlayerRig(Vector3 position)
+	{
+		var rig = Obj("Player");
+		rig.tag = "Player";
+		rig.transform.position = position;
+		rig.AddComponent<CharacterController>();
+		var stick = rig.AddComponent<SimpleJoystick>();
+		stick.touchZone = new TouchZone { x = 0, x1 = 0.4f, y = 0, y1 = 0.6f };
+		var look = rig.AddComponent<TouchLook>();
+		var motor = rig.AddComponent<SimpleCharacterMotor>();
+		var chest = Obj("Chest", rig);
+		chest.transform.localPosition = new Vector3(0, 1.2f, 0);
+		var head = Obj("Head", chest);
+		head.transform.localPosition = new Vector3(0, 0.5f, 0);
+		var cameraParent = Obj("CameraParent", head);
+		var fpsCamera = Obj<Camera>("MainCamera", cameraParent);
+		fpsCamera.tag = "MainCamera";
+		var weaponCamera = Obj<Camera>("WeaponCamera", fpsCamera.gameObject);
+		var tracer = Obj("HeadTracer", fpsCamera.gameObject);
+		var hand = Obj("Hand", fpsCamera.gameObject);
+		hand.transform.localPosition = new Vector3(0.3f, -0.3f, 0.5f);
+		var extra = Obj("AdditionalTrigger", rig, false);
+		extra.tag = "PlayersAditionalTriger";
+
+		var holster = Obj<WeaponHolster>("Holster", weaponCamera.gameObject);
+		Weapon(holster.gameObject, "EmptyHand", Guns.Empty, 0, AmmoType.NoAmmo, "Hand_Ikon", true);
+		Weapon(holster.gameObject, "Luger", Guns.luger, 1, AmmoType.ammoParabellum, "Luger_Ikon", false);
+		Weapon(holster.gameObject, "Mp40", Guns.Mp40, 3, AmmoType.ammo9mm, "Mp40_Ikon", false);
+
+		var hud = Obj("HUD");
+		var singles = rig.AddComponent<Singles>();
+		Set(singles, "player", rig.transform);
+		Set(singles, "mainCamera", fpsCamera.transform);
+		Set(singles, "playerHand", hand.transform);
+		Set(singles, "playerHeadTracer", tracer.transform);
+		Set(singles, "playersAditionalTriger", extra);
+
+		var player = rig.AddComponent<Player>();
+		Set(player, "pComponents", new PlayerComponents
+		{
+			look = look,
+			motor = motor,
+			hud = hud,
+			WeaponCamera = weaponCamera,
+			FpsCamera = fpsCamera,
+			FpsCameraTrans = fpsCamera.transform,
+			playerTrans = rig.transform,
+			draggindHand = hand.transform,
+			chestTrans = chest.transform,
+			headTrans = head.transform
+		});
+		Set(player, "pInfo", new PlayerInfo());
+		return player;
+	}
+
+	public static Weapon Weapon(GameObject holster, string name, Guns gun, int gunType, AmmoType ammo, string sprite, bool empty)
+	{
+		var go = Obj(name, holster);
+		go.AddComponent<Animation>();
+		var weapon = empty ? go.AddComponent<WeaponEmpty>() : go.AddComponent<Weapon>();
+		Set(weapon, "gun", gun);
+		Set(weapon, "gunType", gunType);
+		Set(weapon, "ammoType", ammo);
+		Set(weapon, "spriteName", sprite);
+		go.AddComponent<AnimateWeapon>();
+		return weapon;
+	}
+
+	// The level's menus: the message window, the pause window with the briefing, and the
+	// restart, restart-dead and next-mission windows.
+	public static Menus LevelMenus(GameObject hud, Player player)
+	{
+		var ui = Obj("Menus");
+		var menus = ui.AddComponent<Menus>();
+		var message = Obj<MessageWindow>("MessageWindow", ui, false);
+		message.Caption = Obj<UILabel>("Caption", message.gameObject);
+		message.Text = Obj<UILabel>("Text", message.gameObject);
+		message.Buton = Obj<UILabel>("ButtonLabel", message.gameObject);
+		message.ButtonClick = Obj<MessageOK>("MessageOk", message.gameObject);
+		Set(menus, "restartWindow", Obj("RestartWindow", ui, false));
+		Set(menus, "restartWindowDead", Obj("RestartWindowDead", ui, false));
+		var next = Obj("NextMissionWindow", ui, false);
+		var finished = next.AddComponent<LevelIsFinished>();
+		Set(finished, "mainMenu", Obj<UILabel>("MainMenuLabel", next));
+		Set(finished, "nextMission", Obj<UILabel>("NextMissionLabel", next));
+		Set(menus, "nextMissionWindow", next);
+		foreach (string label in new[] { "label_restartMission1", "label_mainMenu1", "label_exit1", "label_restartMission2",
+			"label_mainMenu2", "label_continue", "label_options", "label_continue2" })
+			Set(menus, label, Obj<UILabel>(label, ui));
+
+		var pause = Obj<ButtonSettings>("PauseButton", hud);
+		pause.gameObject.AddComponent<UISprite>();
+		pause.RestartWindow = Obj("PauseWindow", ui, false);
+		pause.ResumeButton = Obj("Resume", pause.RestartWindow);
+		pause.ContinueButton = Obj("Continue", pause.RestartWindow);
+		pause.Buttons = Obj("Buttons", pause.RestartWindow);
+		pause.hud = hud;
+		pause.look = player.GetComponent<TouchLook>();
+		pause.motor = player.GetComponent<SimpleCharacterMotor>();
+		Obj<UILabel>("Message", hud).gameObject.AddComponent<MessageLabel>();
+		return menus;
+	}
+
+	// The HUD's enemy side: the angry icon, the awareness bar and the sense bars.
+	public static void EnemyHud(GameObject hud)
+	{
+		var angry = Obj<IconAngry>("AngryIcon");
+		Obj<MeshRenderer>("Icon", angry.gameObject).enabled = false;
+		var awareness = Obj<UISlider>("Awareness", hud);
+		awareness.foregroundWidget = Obj<UISprite>("Overlay", awareness.gameObject);
+		awareness.gameObject.AddComponent<ShowAwarnes>();
+		var hudScript = hud.AddComponent<HUD>();
+		var bars = new SenseProgresBar[2];
+		for (int i = 0; i < bars.Length; i++)
+		{
+			var bar = Obj("SenseBar" + i, hud);
+			bar.AddComponent<MeshFilter>().mesh.vertices = new Vector3[6];
+			bar.GetComponent<MeshFilter>().mesh.uv = new Vector2[6];
+			bars[i] = bar.AddComponent<SenseProgresBar>();
+		}
+		Set(hudScript, "senseBars", bars);
+	}
+
+	// A soldier with his eye, perception, suspicion and (still disabled) shooter.
+	public static EnamyAI Soldier(string name, Vector3 position, float yaw)
+	{
+		var go = Obj(name);
+		go.transform.position = position;
+		go.transform.eulerAngles = new Vector3(0, yaw, 0);
+		go.AddComponent<Animator>();
+		var head = Obj("Head", go);
+		head.transform.localPosition = new Vector3(0, 1.7f, 0);
+		Obj<EnamyEye>("Eye", head);
+		Obj<SkinnedMeshRenderer>("Body", go);
+		var gun = Obj("Gun", go);
+		Obj<GunBarrel>("Barrel", gun).transform.localPosition = new Vector3(0, 1.3f, 0.6f);
+		go.AddComponent<EnamySoldier>();
+		var ai = go.AddComponent<EnamyAI>();
+		ai.modifiers = new Modifiers();
+		go.AddComponent<EnamyShooter>().enabled = false;
+		go.AddComponent<EnamyBeAgresive>();
+		return ai;
+	}
+
+	// A small level: the player, his HUD and menus, the mission with its manager, a soldier
+	// and a box of ammunition.
+	public static void Scene0()
+	{
+		var player = PlayerRig(new Vector3(0, 0, -10));
+		var hud = Host.Find("HUD");
+		LevelMenus(hud, player);
+		EnemyHud(hud);
+		Obj<AudioSource>("Audio2D").gameObject.AddComponent<Audio2D>();
+		Obj<AudioSource>("Alarm").gameObject.AddComponent<AlarmTrigger>();
+		var music = Obj<AmbientSound>("Music");
+		music.gameObject.AddComponent<AudioSource>();
+		music.gameObject.AddComponent<AudioSource>();
+		music.Clips = new AudioClip[4];
+		Obj<IDBools>("IDBools");
+
+		var commands = Obj<ActionCommand>("ActionCommand", hud);
+		commands.CommLabelsContainer = Obj("Commands", commands.gameObject);
+		for (int i = 0; i < 4; i++) Obj<UILabel>("Command" + i, commands.CommLabelsContainer);
+		commands.Window = Obj("CommandWindow", commands.gameObject);
+		commands.zone = Obj<UITouchZone>("CommandZone", hud);
+		commands.look = player.GetComponent<TouchLook>();
+
+		var mission = Obj("Mission");
+		var end = Obj("PointerEnd");
+		end.transform.position = new Vector3(0, 0, 20);
+		var m0 = mission.AddComponent<Mission_0>();
+		Set(m0, "pointerEnd", end.transform);
+		var objectives = new MissionObjective[5];
+		for (int i = 0; i < 5; i++) objectives[i] = new MissionObjective { isVisible = i != 2, color = Color.white };
+		Set(m0, "missionObjectives", objectives);
+		var holster = Host.Find("Holster");
+		Set(m0, "minfo", new MissionBase.MInfo
+		{
+			weaponSlots = new[] { holster.transform.Find("EmptyHand").GetComponent<Weapon>(), holster.transform.Find("Luger").GetComponent<Weapon>() },
+			ActiveWeapon = 1,
+			ammoParabellum = 16,
+			checkpoints = new GameObject[0]
+		});
+
+		var manager = Obj<MissionManager>("MissionManager");
+		Set(manager, "mission", mission);
+		var briefing = Obj("Briefing", Host.Find("PauseWindow"));
+		Set(manager, "briefingLabel", Obj<UILabel>("BriefingText", briefing));
+		var boxes = new UISprite[5];
+		var ticks = new UISprite[5];
+		var texts = new UILabel[5];
+		for (int i = 0; i < 5; i++)
+		{
+			boxes[i] = Obj<UISprite>("Objective" + i, briefing);
+			ticks[i] = Obj<UISprite>("Tick", boxes[i].gameObject);
+			texts[i] = Obj<UILabel>("ObjectiveText" + i, boxes[i].gameObject);
+		}
+		Set(manager, "checkBoxSprites", boxes);
+		Set(manager, "checkTickSprites", ticks);
+		Set(manager, "objectiveLabels", texts);
+
+		Soldier("Soldier", new Vector3(0, 0, 10), 180);
+		var ammo = Obj<CollectableAmmo>("AmmoBox");
+		ammo.transform.position = new Vector3(0, 0, -9);
+		ammo.ammoType = AmmoType.ammoParabellum;
+		ammo.ammo = 8;
+	}
+}
