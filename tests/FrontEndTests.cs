@@ -88,3 +88,333 @@ public class FrontEndTests : GameTest
 		Assert.Equal(0.5f, MySettings.coverSensivity);
 	}
 }
+
+public class FrontEndFlowTests : GameTest
+{
+	static T Script<T>(string name) where T : Component { return Host.Find(name).GetComponent<T>(); }
+
+	[Fact]
+	public void J01_ConsentGate_AcceptEnabledOnlyWhenTickedStoresConsentAndSkipsNextTime()
+	{
+		Scenes.Register();
+		Host.LoadScene("CompanyScreen");
+		Host.Step();
+		var accept = Host.Find("Accept");
+		var company = Script<CompanyScreen>("CompanyScreen");
+
+		Assert.False(accept.GetComponent<UIButton>().isEnabled);
+		Host.Click(accept);
+		Assert.True(Host.Find("PolicyWindow").activeSelf);
+
+		Host.Click(Host.Find("PrivacyPolicy"));
+		Assert.Contains(MySettings.privacyPolicyAdress, Application.openedUrls);
+		Host.Click(Host.Find("Agree"));
+		Host.Step();
+		Assert.True(accept.GetComponent<UIButton>().isEnabled);
+		Host.Click(accept);
+		Assert.False(Host.Find("PolicyWindow").activeSelf);
+		Assert.True(company.enabled);
+		Host.ReloadPrefs();
+		Assert.Equal(1, PlayerPrefs.GetInt("Consent"));
+
+		Host.LoadScene("CompanyScreen");
+		Host.Step();
+		Assert.False(Host.Find("PolicyWindow").activeSelf);
+		Assert.True(Script<CompanyScreen>("CompanyScreen").enabled);
+
+		var withdraw = Obj<WithdrawConsent>("Withdraw");
+		Host.Click(withdraw.gameObject);
+		Host.Step();
+		Assert.Equal(0, PlayerPrefs.GetInt("Consent"));
+		Assert.True(Host.Find("PolicyWindow").activeSelf);
+	}
+
+	[Fact]
+	public void J02_CompanyScreen_WaitsForTheLanguageThenLoadsMenuInSpanish()
+	{
+		string english = TextsAndMessages.Start;
+		var texts = typeof(TextsAndMessages).GetFields();
+		var saved = System.Array.ConvertAll(texts, f => f.GetValue(null));
+		try
+		{
+			Scenes.Register();
+			PlayerPrefs.SetInt("Consent", 1);
+			Host.LoadScene("CompanyScreen");
+			Host.Run(6);
+			Assert.True(Host.Find("LanguageWindow").activeSelf);
+			Assert.Equal(1f, Script<UITexture>("Fader").color.a);
+			Host.Run(5);
+			Assert.Equal("CompanyScreen", UnityEngine.SceneManagement.SceneManager.GetActiveScene().name);
+
+			Host.Click(Host.Find("Spanish"));
+			Host.Click(Host.Find("English"));
+			Host.Run(3);
+			Assert.Equal("Menu", UnityEngine.SceneManagement.SceneManager.GetActiveScene().name);
+			Assert.Equal(TextsAndMessagesSpan.Start, TextsAndMessages.Start);
+			Assert.NotEqual(english, TextsAndMessages.Start);
+			Assert.Equal(TextsAndMessagesSpan.Start, Script<UILabel>("label_start").text);
+		}
+		finally
+		{
+			for (int i = 0; i < texts.Length; i++) texts[i].SetValue(null, saved[i]);
+		}
+	}
+}
+
+public class MenuTests : GameTest
+{
+	static string Scene { get { return UnityEngine.SceneManagement.SceneManager.GetActiveScene().name; } }
+
+	[Fact]
+	public void J03_SplashAndLoading_TapSkipsToMenuAndTheLevelLoadsWithItsScreen()
+	{
+		Host.RegisterScene("Menu", () => { });
+		LoadMenu splash = null;
+		Host.Build(() =>
+		{
+			splash = Obj<LoadMenu>("Splash");
+			splash.gameObject.AddComponent<TapAnyWhere>();
+			splash.texture = Obj<UITexture>("Fader", splash.gameObject);
+			splash.texture.color = Color.black;
+		});
+		Host.Run(0.5f);
+		Assert.True(splash.texture.color.a < 1 && splash.texture.color.a > 0);
+		Host.SetTouches(new Touch { phase = TouchPhase.Began });
+		Host.Run(2);
+		Assert.Equal("Menu", Scene);
+
+		Obj<IsObbExist>("Obb");
+		Host.Step();
+		Assert.Equal("Menu", Scene);
+
+		Scenes.Register();
+		MySettings.LevelToLoad = "scene0";
+		Host.LoadScene("LoadScreen");
+		var wheel = Obj<LoadingWheelRotation>("Wheel");
+		Host.Frames(3);
+		Assert.Equal("ScreenLevel0", Host.Find("Screen").GetComponent<UITexture>().mainTexture.name);
+		float progress = Host.Find("Progress").GetComponent<UISlider>().value;
+		Assert.True(progress > 0 && progress < 1);
+		Assert.NotEqual(0f, wheel.transform.localEulerAngles.z);
+		Host.Frames(10);
+		Assert.Equal("scene0", Scene);
+	}
+
+	[Fact]
+	public void J04_MainMenu_LabelsStartButtonOnlyBeforeTheFirstMissionAndWindows()
+	{
+		Scenes.Register();
+		Screen.SetResolution(800, 600, true);
+		MySettings.StartScreenWidth = 1280;
+		MySettings.StartScreenHeight = 720;
+		Host.LoadScene("Menu");
+		Host.Step();
+		Assert.True(Host.Find("StartButton").activeSelf);
+		Assert.Equal(TextsAndMessages.Credits, Host.Find("label_credits").GetComponent<UILabel>().text);
+		Assert.Equal(1280, Screen.width);
+
+		Host.Click(Host.Find("Options"));
+		Assert.True(Host.Find("OptionsWindow").activeSelf);
+		Host.Click(Host.Find("MissionSelectButton"));
+		Assert.False(Host.Find("MainWindow").activeSelf);
+		Assert.True(Host.Find("MissionWindow").activeSelf);
+
+		PlayerPrefs.SetInt("MissionsFinished", 0);
+		MainMenu.OpenMissionSelect = true;
+		Host.LoadScene("Menu");
+		Host.Step();
+		Assert.False(Host.Find("StartButton").activeSelf);
+		Assert.True(Host.Find("MissionWindow").activeSelf);
+	}
+
+	[Fact]
+	public void J06_UnlockByVideo_WaitsForAVideoAndUnlocksOnReward()
+	{
+		GameObject root = null, unlockAnim = null;
+		LevelUnlocker unlocker = null;
+		UIButton watch = null;
+		UILabel youCan = null;
+		Host.Build(() =>
+		{
+			root = Obj("UnlockRoot");
+			var window = Obj("Window", root);
+			unlocker = Obj<LevelUnlocker>("Unlocker", window);
+			foreach (string label in new[] { "welcomeLabel", "youCanLabel", "wouldYouLabel", "ErrorLabel1", "ErrorLabel2", "unlockLabel", "Ifskipped" })
+				Host.SetField(unlocker, label, Obj<UILabel>(label, window));
+			foreach (string go in new[] { "buttonBack", "buttonDone", "connecting", "skippdeSprite", "successSprite" })
+				Host.SetField(unlocker, go, Obj(go, window));
+			watch = Obj<UIButton>("Watch", window);
+			Host.SetField(unlocker, "buttonWatch", watch);
+			unlockAnim = Obj("UnlockAnim", root, false);
+			unlockAnim.AddComponent<UnlockAnim>().root = root;
+			Host.SetField(unlocker, "unlockAnim", unlockAnim);
+			Host.SetField(unlocker, "root", root);
+			Host.SetField(unlocker, "window", window);
+			youCan = (UILabel)Host.Find("youCanLabel").GetComponent<UILabel>();
+		});
+		root.SetActive(false);
+		MissionSelect.SelectedMission = 2;
+		Host.Click(Obj<UnlockSelected>("Unlock").gameObject);
+		GoogleAdMob.RequestRewardVideo();
+		Host.Step();
+		Assert.True(root.activeSelf);
+		Assert.False(watch.isEnabled);
+		Assert.Equal(TextsAndMessages.VideoComming, youCan.text);
+		Assert.Equal(GoogleAdMob.lastFailedMessage, Host.Find("ErrorLabel2").GetComponent<UILabel>().text);
+
+		GoogleAdMob.testVideoReady = true;
+		Host.Step();
+		Assert.True(watch.isEnabled);
+		unlocker.SendMessage("WatchLU");
+		Host.Step();
+		unlocker.SendMessage("DoneLU");
+		Host.Step();
+		Assert.Equal(2, LevelUnlocker.LastUnlockedLevel);
+		Assert.True(unlockAnim.activeSelf);
+		Host.Run(3.5f);
+		Assert.False(root.activeSelf);
+	}
+
+	[Fact]
+	public void J08_Resolution_HalvesRestoresNativeAndShowsTheSize()
+	{
+		MySettings.StartScreenWidth = 1280;
+		MySettings.StartScreenHeight = 720;
+		ChangeResTest half = null;
+		changeToNative native = null;
+		UILabel shown = null, clamped = null;
+		Host.Build(() =>
+		{
+			half = Obj<ChangeResTest>("Half");
+			half.label = Obj<UILabel>("HalfLabel");
+			native = Obj<changeToNative>("Native");
+			native.label = Obj<UILabel>("NativeLabel");
+			shown = Obj<UILabel>("Res");
+			shown.gameObject.AddComponent<ShowRes>();
+			clamped = Obj<UILabel>("Clamped");
+			clamped.gameObject.AddComponent<ClampLabel>();
+		});
+		Host.Step();
+		Assert.Equal("1280 X 720", half.label.text);
+		Assert.Equal(1280, clamped.width);
+		Host.Click(half.gameObject);
+		Host.Click(half.gameObject);
+		Host.Step();
+		Assert.Equal("640 X 360", shown.text);
+		Host.Click(native.gameObject);
+		Host.Step();
+		Assert.Equal("1280 X 720", shown.text);
+
+		MySettings.ResolutionMultiplier = 0.5f;
+		try
+		{
+			var set = Obj<SetResolution>("Set");
+			Host.Step();
+			Assert.Equal(640, Screen.width);
+			Object.Destroy(set.gameObject);
+			Host.Step();
+			Assert.Equal(1280, Screen.width);
+		}
+		finally { MySettings.ResolutionMultiplier = 1; }
+	}
+
+	[Fact]
+	public void J09_QuitAndRate_RateScreenOnlyForAnUnratedGameWithAFinishedMission()
+	{
+		Host.RegisterScene("RateQuit", () => { });
+		var yes = Obj<YesButton>("Yes");
+		PlayerPrefs.SetInt("MissionsFinished", 1);
+		Host.Click(yes.gameObject);
+		Host.Step();
+		Assert.Equal("RateQuit", Scene);
+		Assert.False(Application.quitRequested);
+
+		Application.platform = RuntimePlatform.Android;
+		Host.Click(Obj<RateMeAndQuit>("RateQuit").gameObject);
+		Assert.Contains(MySettings.googlePlayAdressFree, Application.openedUrls);
+		Assert.True(Application.quitRequested);
+		Application.quitRequested = false;
+		Obj<QuitYes>("QuitYes").QuitApp();
+		Assert.True(Application.quitRequested);
+
+		GameObject menu = null, quitWindow = null;
+		Host.Build(() =>
+		{
+			menu = Obj("MenuWindow");
+			quitWindow = Obj("QuitWindow", null, false);
+			var show = quitWindow.AddComponent<QuitShowWindow>();
+			show.cancelButton = Obj<ButtonQuit>("Cancel", quitWindow);
+			show.cancelButton.quitWindow = quitWindow;
+			Obj<OpenQuitWindow>("OpenQuit", menu).qWindow = show;
+			menu.GetComponentInChildren<OpenQuitWindow>().cancelWindow = menu;
+		});
+		Host.Click(Host.Find("OpenQuit"));
+		Assert.False(menu.activeSelf);
+		Assert.True(quitWindow.activeSelf);
+		Host.Click(Host.Find("Cancel"));
+		Assert.True(menu.activeSelf);
+		Assert.False(quitWindow.activeSelf);
+
+		Host.Click(Obj<ResetStats>("Reset").gameObject);
+		Assert.Equal(-1, PlayerPrefs.GetInt("MissionsFinished"));
+		Assert.Equal(0, PlayerPrefs.GetInt(MySettings.GameRatedName));
+	}
+
+	[Fact]
+	public void J10_Links_OpenTheirAddressesAndTheStoreByPlatform()
+	{
+		Host.Click(Obj<GoToFacebook>("Facebook").gameObject);
+		Host.Click(Obj<GoToTwitter>("Twitter").gameObject);
+		Host.Click(Obj<GoToYoutube>("Youtube").gameObject);
+		var store = Obj<GoToGooglePlay>("Store").gameObject;
+		Host.Click(store);
+		Assert.Equal(new[] { MySettings.facebookAdress, MySettings.twitterAdress, MySettings.patreonAdress }, Application.openedUrls);
+		Application.platform = RuntimePlatform.IPhonePlayer;
+		Host.Click(store);
+		Application.platform = RuntimePlatform.Android;
+		Host.Click(store);
+		Assert.Equal(new[] { MySettings.appStoreAdress, MySettings.googlePlayAdress }, Application.openedUrls.GetRange(3, 2));
+	}
+
+	[Fact]
+	public void J11_Credits_StartByThemselvesScrollAndATapReturns()
+	{
+		GameObject menu = null, credits = null, stop = null;
+		Credits roll = null;
+		Host.Build(() =>
+		{
+			menu = Obj("MainMenuPanel");
+			stop = Obj("StopPanel", null, false);
+			credits = Obj("CreditsPanel", null, false);
+			var button = Obj<CreditsButton>("CreditsButton", menu);
+			button.timeautostart = 2;
+			button.stopPanel = stop;
+			button.creditsPanel = credits;
+			button.mainMenuPanel = menu;
+			credits.AddComponent<TapAnyWhere>();
+			credits.AddComponent<AudioSource>();
+			roll = credits.AddComponent<Credits>();
+			roll.stopPanel = stop;
+			roll.creditsPanel = credits;
+			roll.mainMenuPanel = menu;
+			roll.text = Obj("Text", credits);
+		});
+		Host.Run(2.2f);
+		Assert.True(credits.activeSelf);
+		Assert.False(menu.activeSelf);
+		Host.Run(1);
+		Assert.True(roll.text.transform.localPosition.y > -400);
+		Assert.True(credits.GetComponent<AudioSource>().volume > 0.3f);
+		Host.SetTouches(new Touch());
+		Host.Step();
+		Assert.True(menu.activeSelf);
+		Assert.False(credits.activeSelf);
+
+		Scenes.Register();
+		Obj<LoadMenuCredits>("Back");
+		Host.Step();
+		Host.Step();
+		Assert.True(Host.Find("CreditsPanel") == null);
+		Assert.Equal("Menu", Scene);
+	}
+}
