@@ -21,7 +21,7 @@ public class MissionCompleteL2 : MonoBehaviour, IEndMission
 
 	private void Start()
 	{
-		Invoke("Mission", 0.6f);
+		InvokeRepeating("Mission", 0.6f, 0.6f);
 	}
 
 	private void Mission()

@@ -26,7 +26,7 @@ public class MissionCompleteL4 : MonoBehaviour, IEndMission
 
 	private void Start()
 	{
-		Invoke("Mission", 0.6f);
+		InvokeRepeating("Mission", 0.6f, 0.6f);
 	}
 
 	private void Mission()

@@ -29,7 +29,7 @@ public class MissionCompleteL5 : MonoBehaviour, IEndMission
 
 	private void Start()
 	{
-		Invoke("Mission", 0.6f);
+		InvokeRepeating("Mission", 0.6f, 0.6f);
 	}
 
 	private void Mission()

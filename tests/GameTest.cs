@@ -12,6 +12,8 @@ public abstract class GameTest : IDisposable
 	protected GameTest()
 	{
 		Host.Reset();
+		MySettings.Pause = false;
+		MySettings.curentTimeScale = 1;
 		Host.PrefsPath = Path.Combine(Path.GetTempPath(), "game-tests-" + Guid.NewGuid().ToString("N") + ".json");
 	}
 
@@ -20,6 +22,28 @@ public abstract class GameTest : IDisposable
 		Host.Reset();
 		if (File.Exists(Host.PrefsPath)) File.Delete(Host.PrefsPath);
 	}
+
+	// A private field's value, as the inspector shows it.
+	protected static T Field<T>(object target, string name)
+	{
+		for (Type t = target.GetType(); t != null; t = t.BaseType)
+		{
+			var f = t.GetField(name, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.DeclaredOnly);
+			if (f != null) return (T)f.GetValue(target);
+		}
+		throw new MissingFieldException(name);
+	}
+
+	// scene0 of the start, with what the test adds, loaded and one frame run.
+	protected static void LoadLevel(Action extra = null)
+	{
+		Scenes.Register();
+		Host.RegisterScene("scene0", () => { Scenes.Scene0(); extra?.Invoke(); });
+		Host.LoadScene("scene0");
+		Host.Step();
+	}
+
+	protected static GameObject Find(string name) { return Host.Find(name); }
 
 	// An object under a parent, as a scene holds it.
 	protected static GameObject Obj(string name, GameObject parent = null, bool active = true)

@@ -1,0 +1,220 @@
+using UnityEngine;
+using Xunit;
+
+public class MissionTests : GameTest
+{
+	static Mission_0 Mission { get { return Find("Mission").GetComponent<Mission_0>(); } }
+
+	[Fact]
+	public void J12_MissionRun_InitBriefingCompletionFailAndDeath()
+	{
+		MySettings.MissionsFinished = -1;
+		LoadLevel(() => Find("Mission").transform.position = new Vector3(0, 0, -8));
+
+		Assert.Equal(2, PlayerClass.weaponSlots.Count);
+		Assert.Equal(Guns.luger, PlayerClass.weaponSlots[PlayerClass.ActiveWeapon].GetGun());
+		Assert.Equal(16, PlayerClass.ammoParabellum);
+		Assert.Equal(new Vector3(0, 0, -8), Singles.Player.position);
+		Assert.True(Find("PauseWindow").activeSelf);
+		Assert.True(Find("Continue").activeSelf);
+		Assert.Equal(0, Time.timeScale);
+		Assert.Equal(TextsAndMessages.MissionBriefingL0, Find("BriefingText").GetComponent<UILabel>().text);
+		Assert.Equal(TextsAndMessages.MissionObjectivesL0A, Find("ObjectiveText0").GetComponent<UILabel>().text);
+		Assert.False(Find("Objective2").activeSelf);
+
+		Player.UnPause();
+		Mission.GotUniform(true);
+		Mission.SendMessage("OnDeath");
+		Mission.Objectives[3].isComplete = true;
+		Host.Step();
+		Assert.False(Find("NextMissionWindow").activeSelf);
+		Singles.Player.position = new Vector3(0, 0, 19);
+		Host.Frames(2);
+		Assert.True(Find("NextMissionWindow").activeSelf);
+		Host.ReloadPrefs();
+		Assert.Equal(0, PlayerPrefs.GetInt("MissionsFinished", -1));
+
+		LoadLevel();
+		Player.UnPause();
+		AlarmTrigger.IsAlarmOn = true;
+		Host.Run(7.5f);
+		Assert.False(Find("RestartWindow").activeSelf);
+		Host.Run(1);
+		Assert.True(Find("RestartWindow").activeSelf);
+
+		LoadLevel();
+		Player.playerInfo.Health = 0;
+		Assert.True(Find("RestartWindowDead").activeSelf);
+	}
+
+	[Fact]
+	public void J13_LevelRules_EndWhenTheirConditionsHold()
+	{
+		MissionCompleteL5 l5 = null;
+		MissionCompleteL2 l2 = null;
+		LoadLevel(() =>
+		{
+			l5 = Obj<MissionCompleteL5>("L5");
+			l5.gameObject.AddComponent<AudioSource>();
+			l5.EnableOnChargesSet = Obj("Charges", null, false);
+			l2 = Obj<MissionCompleteL2>("L2");
+			l2.transform.position = new Vector3(10, 0, 0);
+		});
+		Player.UnPause();
+		var message = Find("Message").GetComponent<UILabel>();
+		Singles.Player.position = new Vector3(10, 0, 0);
+		Host.Run(1);
+		Assert.Equal(TextsAndMessages.ObjectiveNotDone, message.text);
+		Assert.False(l2.IsMissionComplete());
+		IDBools.SetBool(4);
+		Host.Run(1);
+		Assert.True(l2.IsMissionComplete());
+
+		Singles.Player.position = Vector3.zero;
+		IDBools.SetBool(11);
+		Host.Run(1);
+		Assert.False(l5.IsMissionComplete());
+		IDBools.SetBool(12);
+		Host.Run(1);
+		Assert.True(l5.EnableOnChargesSet.activeSelf);
+		Assert.True(l5.IsMissionComplete());
+	}
+
+	[Fact]
+	public void J13_FailCounter_AlarmInsideTheBuildingFailsTheMission()
+	{
+		MissionFailL0 fail = null;
+		LoadLevel(() => fail = Obj<MissionFailL0>("FailL0"));
+		Player.UnPause();
+		AlarmTrigger.IsAlarmOn = true;
+		Host.Run(9);
+		Assert.True(Find("RestartWindow").activeSelf);
+	}
+
+	[Fact]
+	public void J14_Checkpoints_GlowWhenRatifiedAndReplayTheirActionsAfterUnlock()
+	{
+		CollectableCheckPoint.HigestRatifyCheckPoint = 0;
+		GameObject condition = null;
+		System.Action build = () =>
+		{
+			condition = Obj("Condition", null, false);
+			var unlocker = Obj<CheckpointUnlockerO>("CheckpointUnlocker");
+			Host.SetField(unlocker, "root", Obj("UnlockerRoot", unlocker.gameObject));
+			var point = Obj<CollectableCheckPoint>("Checkpoint");
+			point.Number = 1;
+			point.transform.position = new Vector3(0, 0, -1);
+			point.gameObject.AddComponent<AudioSource>();
+			Obj<ParticleSystem>("Glow", point.gameObject).main.loop.Equals(false);
+			Host.SetField(Obj<Ratify_GoIsActive>("Ratify", point.gameObject), "MustBeActive", new[] { condition });
+
+			var actions = Obj("Checkpoint0");
+			Obj<Action_Teleport>("Teleport", actions).transform.position = new Vector3(5, 0, 5);
+			var ammo = Obj<Action_Ammo>("Ammo", actions);
+			ammo.ammoParabellum = 40;
+			ammo.weaponSlots = new Weapon[0];
+			var done = Obj<Action_ObjectivesDone>("Objectives", actions);
+			Host.SetField(done, "mission", Find("Mission"));
+			Host.SetField(done, "isComplete", new[] { true, false, false, false, false });
+			Host.SetField(done, "isVisible", new[] { true, true, false, true, false });
+			Host.SetField(done, "color", new Color[5]);
+			Field<MissionBase.MInfo>(Find("Mission").GetComponent<Mission_0>(), "minfo").checkpoints = new[] { actions };
+		};
+		LoadLevel(build);
+		Player.UnPause();
+		var checkpoint = Find("Checkpoint").GetComponent<CollectableCheckPoint>();
+		var glow = Find("Glow").GetComponent<ParticleSystem>();
+		Host.Run(0.5f);
+		Assert.False(glow.isPlaying);
+		Assert.False(checkpoint.IsValid());
+		condition.SetActive(true);
+		Host.Run(0.5f);
+		Assert.True(glow.isPlaying);
+		Assert.True(checkpoint.IsValid());
+		checkpoint.Command();
+		Assert.True(Find("UnlockerRoot").activeSelf);
+
+		MissionManager.UnlockCheckpoint(1);
+		LoadLevel(build);
+		Assert.Equal(new Vector3(5, 0, 5), Singles.Player.position);
+		Assert.Equal(40, PlayerClass.ammoParabellum);
+		Assert.True(Find("Mission").GetComponent<Mission_0>().Objectives[0].isComplete);
+		Host.Run(0.5f);
+		Assert.True(Find("Checkpoint").GetComponent<CollectableCheckPoint>().isDead);
+		Assert.False(Find("Glow").activeSelf);
+	}
+
+	[Fact]
+	public void J15_PauseEscapeAndMessages()
+	{
+		LoadLevel(() =>
+		{
+			Obj<AppEscape>("Escape").settingIcon = Find("PauseButton").GetComponent<ButtonSettings>();
+		});
+		Player.UnPause();
+		Find("PauseWindow").SetActive(false);
+		var pause = Find("PauseButton").GetComponent<ButtonSettings>();
+		pause.Settings();
+		Assert.Equal(0, Time.timeScale);
+		Assert.False(Player.playerComponents.look.enabled);
+		Assert.False(Player.playerComponents.motor.enabled);
+		Assert.True(Find("PauseWindow").activeSelf);
+		Assert.True(Find("Buttons").activeSelf);
+		Assert.False(Find("HUD").activeSelf);
+
+		Player.UnPause();
+		Find("PauseWindow").SetActive(false);
+		Assert.Equal(1, Time.timeScale);
+		Host.SetKey(KeyCode.Escape, true);
+		Host.Step();
+		Assert.True(Find("PauseWindow").activeSelf);
+		Host.SetKey(KeyCode.Escape, false);
+		Player.UnPause();
+
+		bool notified = false;
+		Menus.ShowMessageButton().Notifi += () => notified = true;
+		Menus.ShowMessage("text", "caption");
+		Assert.True(MySettings.Pause);
+		Assert.Equal("caption", Find("Caption").GetComponent<UILabel>().text);
+		Host.Click(Find("MessageOk"));
+		Assert.False(MySettings.Pause);
+		Assert.False(Find("MessageWindow").activeSelf);
+		Assert.True(notified);
+
+		Host.RegisterScene("Menu", () => { });
+		Host.Click(Obj<MissionEndMainMenu>("MainMenuButton").gameObject);
+		Host.Step();
+		Assert.Equal("Menu", UnityEngine.SceneManagement.SceneManager.GetActiveScene().name);
+	}
+
+	[Fact]
+	public void MissionManager_EndsOnceAndReplaysCheckpointsBelowTheNumberInOrder()
+	{
+		LoadLevel(() =>
+		{
+			var end = Obj<MissionCompleteL3>("End");
+			end.transform.position = new Vector3(50, 0, 0);
+			var cps = new GameObject[3];
+			for (int i = 0; i < 3; i++)
+			{
+				cps[i] = Obj("Checkpoint" + i);
+				Obj<Action_Teleport>("Teleport", cps[i]).transform.position = new Vector3(i + 1, 0, 0);
+			}
+			Field<MissionBase.MInfo>(Find("Mission").GetComponent<Mission_0>(), "minfo").checkpoints = cps;
+		});
+		Find("Mission").GetComponent<Mission_0>().RestoreCheckpoint(2);
+		Assert.Equal(new Vector3(2, 0, 0), Singles.Player.position);
+		Find("Mission").GetComponent<Mission_0>().RestoreCheckpoint(0);
+		Assert.Equal(new Vector3(2, 0, 0), Singles.Player.position);
+
+		Player.UnPause();
+		Host.SetField(Find("MissionManager").GetComponent<MissionManager>(), "endMission", Find("End").GetComponent<MissionCompleteL3>());
+		Singles.Player.position = new Vector3(50, 0, 0);
+		Host.Run(1);
+		Assert.True(Find("NextMissionWindow").activeSelf);
+		MissionManager.MissionFail();
+		Player.playerInfo.Health = 0;
+		Assert.False(Find("RestartWindow").activeSelf);
+		Assert.False(Find("RestartWindowDead").activeSelf);
+	}
+}
