@@ -134,9 +134,8 @@ public static class Scenes
 		var look = rig.AddComponent<TouchLook>();
 		var motor = rig.AddComponent<SimpleCharacterMotor>();
 		var chest = Obj("Chest", rig);
-		chest.transform.localPosition = new Vector3(0, 1.2f, 0);
 		var head = Obj("Head", chest);
-		head.transform.localPosition = new Vector3(0, 0.5f, 0);
+		head.transform.localPosition = new Vector3(0, 1.7f, 0);
 		var cameraParent = Obj("CameraParent", head);
 		var fpsCamera = Obj<Camera>("MainCamera", cameraParent);
 		fpsCamera.tag = "MainCamera";

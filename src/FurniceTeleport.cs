@@ -1,36 +1,36 @@
+using System.Collections;
 using UnityEngine;
 
 // Takes the player through the furnace: in going up or down, then out at the far end or back.
-// The furnace's command changes with where he is.
+// Once he is through, the furnace offers the command for where he is.
 public class FurniceTeleport : MonoBehaviour {
 	public Transform upPoint;
 	public Transform downPoint;
 	public Transform exitPoint;
 	public Transform backPoint;
 	public CollectableFurnice furnice;
+	public float travelTime = 0.5f;
 
 	public void Up() {
-		MovePlayer(upPoint);
-		furnice.CommExit();
+		StartCoroutine(Travel(upPoint, furnice.CommExit));
 	}
 
 	public void Down() {
-		MovePlayer(downPoint);
-		furnice.CommBack();
+		StartCoroutine(Travel(downPoint, furnice.CommBack));
 	}
 
 	public void Back() {
-		MovePlayer(backPoint);
-		furnice.CommGetIn();
+		StartCoroutine(Travel(backPoint, furnice.CommGetIn));
 	}
 
 	public void Exit() {
-		MovePlayer(exitPoint);
-		furnice.CommGetIn();
+		StartCoroutine(Travel(exitPoint, furnice.CommGetIn));
 	}
 
-	void MovePlayer(Transform point) {
+	IEnumerator Travel(Transform point, System.Action offer) {
 		Player.playerComponents.playerTrans.position = point.position;
 		Player.playerComponents.playerTrans.rotation = point.rotation;
+		yield return new WaitForSeconds(travelTime);
+		offer();
 	}
 }
