@@ -281,6 +281,12 @@ public static class Scenes
 		music.gameObject.AddComponent<AudioSource>();
 		music.Clips = new AudioClip[4];
 		Obj<IDBools>("IDBools");
+		Obj<Audio3D>("Audio3D").ricochetAudio = new AudioClip[1];
+		var trails = Obj<BulletTrialManager>("BulletTrails");
+		trails.BulletTrial = Obj<BulletTrail>("BulletTrail", null, false).gameObject;
+		trails.BulletMark = Obj("BulletMark", null, false);
+		trails.Trials = new BulletTrail[4];
+		trails.Marks = new GameObject[4];
 
 		var commands = Obj<ActionCommand>("ActionCommand", hud);
 		commands.CommLabelsContainer = Obj("Commands", commands.gameObject);
