@@ -83,6 +83,8 @@ namespace UnityEngine
 		internal readonly List<Component> components = new List<Component>();
 		internal bool activeSelfFlag = true;
 		internal bool keepOnLoad;
+		// A prefab: an asset that Instantiate copies, not an object of the scene.
+		internal bool asset;
 		private Transform trans;
 
 		public string tag = "Untagged";
@@ -103,7 +105,7 @@ namespace UnityEngine
 		public bool activeSelf { get { return activeSelfFlag; } }
 		public bool activeInHierarchy
 		{
-			get { return activeSelfFlag && !destroyed && (trans.parent == null || trans.parent.gameObject.activeInHierarchy); }
+			get { return activeSelfFlag && !destroyed && !asset && (trans.parent == null || trans.parent.gameObject.activeInHierarchy); }
 		}
 		public bool CompareTag(string t) { return tag == t; }
 

@@ -171,3 +171,167 @@ public class EnemyTests : GameTest
 		Assert.Equal(60, Player.playerInfo.Health);
 	}
 }
+
+public class EnemyDeathAndMovementTests : GameTest
+{
+	static readonly string[] Bones = { "Base", "Pelvis", "LThigh", "LCalf", "LFoot", "RThigh", "RCalf", "RFoot", "Spine1", "Spine2",
+		"Spine3", "Spine4", "Ribcage", "Neck1", "Neck2", "Head", "LCollarbone", "LUpperarm", "LForearm", "LPalm", "RCollarbone",
+		"RUpperarm", "RForearm", "RPalm" };
+
+	[Fact]
+	public void J27_Death_HitsLowerHealthAHeadShotKillsTheDollIsPosedAndTheBodyIsFound()
+	{
+		EnamySoldier victim = null;
+		LoadLevel(() =>
+		{
+			var health = Obj<EnamyHealth>("HealthBar");
+			health.bar = Obj<UISlider>("Bar", health.gameObject);
+			var go = Scenes.Soldier("Victim", new Vector3(3, 0, 3), 0).gameObject;
+			go.GetComponent<EnamyBeAgresive>().enabled = false;
+			var ch = go.AddComponent<Characterization>();
+			foreach (string bone in Bones) Host.SetField(ch, bone, Obj(bone, go).transform);
+			victim = go.GetComponent<EnamySoldier>();
+			Host.SetField(victim, "healthTrans", go.transform.Find("Head"));
+			Host.SetField(victim, "sendDeathMessageTo", Find("Mission"));
+			victim.Doll = Host.Prefab(Doll("DollPrefab", Vector3.zero).gameObject);
+			victim.uniform = Uniforms.Wermaht;
+			victim.Weapon = Obj("Mp40Drop", go);
+			victim.Weapon.transform.localPosition = new Vector3(1.5f, 0, 0);
+			victim.Weapon.AddComponent<Rigidbody>().isKinematic = true;
+			victim.Weapon.AddComponent<BoxCollider>().enabled = false;
+			victim.Weapon.AddComponent<CollectibleWeapon>().enabled = false;
+			victim.Weapon.AddComponent<CollectableAmmo>().enabled = false;
+			Find("Soldier").GetComponent<EnamyBeAgresive>().enabled = false;
+			Find("Soldier").transform.eulerAngles = new Vector3(0, 200, 0);
+		});
+		Player.UnPause();
+		var body = Obj<BoxCollider>("VictimBody", victim.gameObject);
+		body.tag = "EnamySoldier";
+		var head = Obj<BoxCollider>("VictimHead", victim.gameObject);
+		head.tag = "EnamyHead";
+
+		var hit = new RaycastHit { collider = body, point = victim.transform.position };
+		victim.HitByBullet(ref hit, Vector3.forward, 10);
+		Assert.Equal(19, victim.Health);
+		Assert.True(victim.ai.isHarmed);
+		Assert.True(Find("Bar").activeSelf);
+		Assert.True(victim.GetComponent<Animator>().IsTriggerSet("BulletHitFront"));
+
+		hit.collider = head;
+		victim.HitByBullet(ref hit, Vector3.forward, 10);
+		Host.Step();
+		Assert.True(victim.dead);
+		Assert.False(victim.ai.isAlive);
+		Assert.False(victim.gameObject.activeSelf);
+		Assert.DoesNotContain(victim, MissionManager.Soldiers);
+		Assert.True(victim.Weapon.GetComponent<CollectibleWeapon>().enabled);
+		Assert.False(victim.Weapon.GetComponent<Rigidbody>().isKinematic);
+		Assert.Null(victim.Weapon.transform.parent);
+		var doll = victim.DeadBody.GetComponent<PoseDoll>();
+		Assert.Equal(new Vector3(3, 0, 3), doll.transform.position);
+		Assert.Equal(Uniforms.Wermaht, doll.GetComponentInChildren<CollectableUniform>().uniform);
+		Assert.True(doll.GetComponentInChildren<CollectableUniform>().Bloody);
+		Assert.True(Find("Mission").GetComponent<Mission_0>().Objectives[1].isComplete);
+
+		Assert.False(Find("Soldier").GetComponent<EnamyShooter>().enabled);
+		Host.Run(3);
+		Assert.True(Find("Soldier").GetComponent<EnamyShooter>().enabled);
+	}
+
+	[Fact]
+	public void J27_Bodies_AtRestSleepAndTakeTheirDrags()
+	{
+		Rigidbody rest = null, moving = null, limb = null;
+		Host.Build(() =>
+		{
+			rest = Obj<Rigidbody>("Rest");
+			rest.gameObject.AddComponent<PutToSleep>();
+			rest.gameObject.AddComponent<testRigid>();
+			moving = Obj<Rigidbody>("Moving");
+			moving.velocity = Vector3.one;
+			moving.gameObject.AddComponent<PutToSleep>();
+			Obj<SetDrags>("Drags", rest.gameObject).Drag = 0.7f;
+			limb = Obj<Rigidbody>("Limb", Find("Drags"));
+		});
+		Host.Step();
+		Assert.True(rest.isKinematic);
+		Assert.False(rest.detectCollisions);
+		Assert.True(rest.GetComponent<testRigid>().sleeping);
+		Assert.False(moving.isKinematic);
+		Assert.Equal(0.7f, limb.drag);
+	}
+
+	// The walk animation's root motion, which the engine would apply: forward while walking.
+	static void Walk(Animator animator, int walkState, float speed = 1.5f)
+	{
+		if (animator.GetInteger("State") == walkState)
+			animator.transform.position += animator.transform.forward * speed * Time.deltaTime;
+	}
+
+	[Fact]
+	public void J28_Movement_PatrolWalksWaitsAndChecksItsBackRunnerHandsOver()
+	{
+		EnamyPatrol patrol = null;
+		EnamyAI runner = null;
+		LoadLevel(() =>
+		{
+			var soldier = Find("Soldier");
+			soldier.GetComponent<EnamyBeAgresive>().enabled = false;
+			var route = Obj<WayPoints>("Route");
+			var a = Obj("A", route.gameObject);
+			a.transform.position = new Vector3(20, 0, 0);
+			var b = Obj("B", route.gameObject);
+			b.transform.position = new Vector3(20, 0, 5);
+			var wait = b.AddComponent<PatrolData>();
+			wait.time = 1;
+			wait.action = 5021;
+			route.PatrolTransforms = new[] { a.transform, b.transform };
+			soldier.AddComponent<CharacterController>();
+			patrol = soldier.AddComponent<EnamyPatrol>();
+			patrol.wayPoints = route;
+
+			runner = Scenes.Soldier("Runner", new Vector3(-20, 0, 0), 0);
+			var path = Obj<WayPoints>("RunPath");
+			var p0 = Obj("R0", path.gameObject);
+			p0.transform.position = new Vector3(-20, 0, 0);
+			var p1 = Obj("R1", path.gameObject);
+			p1.transform.position = new Vector3(-20, 0, 6);
+			path.PatrolTransforms = new[] { p0.transform, p1.transform };
+			runner.gameObject.AddComponent<EnamyTrigerRunner>().wayPoints = path;
+			runner.gameObject.AddComponent<EnamyRunnerFinish>().IgnorePlayer = true;
+		});
+		Player.UnPause();
+		Singles.Player.position = new Vector3(0, 0, -30);
+		var animator = patrol.GetComponent<Animator>();
+		var runAnimator = runner.GetComponent<Animator>();
+		Assert.Equal(new Vector3(20, 0, 0), patrol.transform.position);
+		bool waited = false;
+		for (int i = 0; i < 150 && !waited; i++)
+		{
+			Walk(animator, 5010);
+			if (runner.GetComponent<EnamyTrigerRunner>().enabled) Walk(runAnimator, 5012, 4);
+			Host.Step();
+			waited = animator.GetInteger("State") == 5021;
+		}
+		Assert.True(waited);
+		Assert.Equal(5f, patrol.transform.position.z, 1);
+		for (int i = 0; i < 36; i++)
+		{
+			if (runner.GetComponent<EnamyTrigerRunner>().enabled) Walk(runAnimator, 5012, 4);
+			Host.Step();
+		}
+		Assert.NotEqual(5021, animator.GetInteger("State"));
+		Assert.Equal(0, patrol.patrolindex);
+
+		Assert.True(runner.GetComponent<EnamyTrigerRunner>().Finish);
+		Assert.True(runner.GetComponent<EnamyShooter>().enabled);
+		Assert.InRange(runner.transform.position.z, 5.5f, 6.5f);
+
+		patrol.transform.eulerAngles = new Vector3(0, 0, 0);
+		Singles.Player.position = patrol.transform.position - new Vector3(2, 0, 5);
+		Player.playerInfo.isPlayerRun = true;
+		Player.playerInfo.isPlayerMoveing = true;
+		Host.Run(8);
+		Assert.True(patrol.checkingMyBack);
+	}
+}
