@@ -63,6 +63,9 @@ public class MissionManager : MonoBehaviour {
 				cutScene.Play();
 				yield return new WaitForSeconds(cutScene.Lenght);
 				cutScene.Clean();
+				Player.playerComponents.WeaponCamera.gameObject.SetActive(true);
+				Player.playerComponents.playerTrans.gameObject.SetActive(true);
+				HUD.Enable();
 			}
 			ButtonSettings.ShowBriefing();
 			iMission.MissionInfo(briefingLabel, checkBoxSprites, checkTickSprites, objectiveLabels);

@@ -13,6 +13,8 @@ public abstract class GameTest : IDisposable
 	{
 		Host.Reset();
 		MySettings.Pause = false;
+		MissionManager.lastCheckPoint = 0;
+		AlarmTrigger.IsAlarmOn = false;
 		MySettings.curentTimeScale = 1;
 		Host.PrefsPath = Path.Combine(Path.GetTempPath(), "game-tests-" + Guid.NewGuid().ToString("N") + ".json");
 	}
