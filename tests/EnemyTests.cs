@@ -174,10 +174,6 @@ public class EnemyTests : GameTest
 
 public class EnemyDeathAndMovementTests : GameTest
 {
-	static readonly string[] Bones = { "Base", "Pelvis", "LThigh", "LCalf", "LFoot", "RThigh", "RCalf", "RFoot", "Spine1", "Spine2",
-		"Spine3", "Spine4", "Ribcage", "Neck1", "Neck2", "Head", "LCollarbone", "LUpperarm", "LForearm", "LPalm", "RCollarbone",
-		"RUpperarm", "RForearm", "RPalm" };
-
 	[Fact]
 	public void J27_Death_HitsLowerHealthAHeadShotKillsTheDollIsPosedAndTheBodyIsFound()
 	{

@@ -1,3 +1,5 @@
+// Objects are made as the start makes them: Scenes.Obj.
+global using static Scenes;
 using System;
 using System.IO;
 using UnityEngine;
@@ -47,6 +49,10 @@ public abstract class GameTest : IDisposable
 
 	protected static GameObject Find(string name) { return Host.Find(name); }
 
+	protected static readonly string[] Bones = { "Base", "Pelvis", "LThigh", "LCalf", "LFoot", "RThigh", "RCalf", "RFoot", "Spine1",
+		"Spine2", "Spine3", "Spine4", "Ribcage", "Neck1", "Neck2", "Head", "LCollarbone", "LUpperarm", "LForearm", "LPalm",
+		"RCollarbone", "RUpperarm", "RForearm", "RPalm" };
+
 	// A dead body as its prefab holds it: bones, rigid bodies on the ribcage and head, the four
 	// skins, and the uniform to take from it.
 	protected static PoseDoll Doll(string name, Vector3 position)
@@ -54,10 +60,7 @@ public abstract class GameTest : IDisposable
 		var root = Obj(name);
 		root.transform.position = position;
 		var doll = root.AddComponent<PoseDoll>();
-		foreach (string bone in new[] { "Base", "Pelvis", "LThigh", "LCalf", "LFoot", "RThigh", "RCalf", "RFoot", "Spine1", "Spine2",
-			"Spine3", "Spine4", "Ribcage", "Neck1", "Neck2", "Head", "LCollarbone", "LUpperarm", "LForearm", "LPalm", "RCollarbone",
-			"RUpperarm", "RForearm", "RPalm" })
-			Host.SetField(doll, bone, Obj(bone, root).transform);
+		foreach (string bone in Bones) Host.SetField(doll, bone, Obj(bone, root).transform);
 		doll.Spine4.gameObject.AddComponent<Rigidbody>();
 		doll.Head.gameObject.AddComponent<Rigidbody>();
 		doll.normalSkinn = Obj<SkinnedMeshRenderer>("Skin", root);
@@ -67,19 +70,5 @@ public abstract class GameTest : IDisposable
 		var uniform = Obj<CollectableUniform>("Uniform", root);
 		uniform.enabled = false;
 		return doll;
-	}
-
-	// An object under a parent, as a scene holds it.
-	protected static GameObject Obj(string name, GameObject parent = null, bool active = true)
-	{
-		var go = new GameObject(name);
-		if (parent != null) go.transform.SetParent(parent.transform, false);
-		if (!active) go.SetActive(false);
-		return go;
-	}
-
-	protected static T Obj<T>(string name, GameObject parent = null, bool active = true) where T : Component
-	{
-		return Obj(name, parent, active).AddComponent<T>();
 	}
 }
