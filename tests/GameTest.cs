@@ -27,17 +27,6 @@ public abstract class GameTest : IDisposable
 		if (File.Exists(Host.PrefsPath)) File.Delete(Host.PrefsPath);
 	}
 
-	// A private field's value, as the inspector shows it.
-	protected static T Field<T>(object target, string name)
-	{
-		for (Type t = target.GetType(); t != null; t = t.BaseType)
-		{
-			var f = t.GetField(name, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.DeclaredOnly);
-			if (f != null) return (T)f.GetValue(target);
-		}
-		throw new MissingFieldException(name);
-	}
-
 	// scene0 of the start, with what the test adds, loaded and one frame run.
 	protected static void LoadLevel(Action extra = null)
 	{

@@ -118,7 +118,7 @@ public class MissionTests : GameTest
 			Host.SetField(done, "isComplete", new[] { true, false, false, false, false });
 			Host.SetField(done, "isVisible", new[] { true, true, false, true, false });
 			Host.SetField(done, "color", new Color[5]);
-			Field<MissionBase.MInfo>(Find("Mission").GetComponent<Mission_0>(), "minfo").checkpoints = new[] { actions };
+			Host.GetField<MissionBase.MInfo>(Find("Mission").GetComponent<Mission_0>(), "minfo").checkpoints = new[] { actions };
 		};
 		LoadLevel(build);
 		Player.UnPause();
@@ -200,7 +200,7 @@ public class MissionTests : GameTest
 				cps[i] = Obj("Checkpoint" + i);
 				Obj<Action_Teleport>("Teleport", cps[i]).transform.position = new Vector3(i + 1, 0, 0);
 			}
-			Field<MissionBase.MInfo>(Find("Mission").GetComponent<Mission_0>(), "minfo").checkpoints = cps;
+			Host.GetField<MissionBase.MInfo>(Find("Mission").GetComponent<Mission_0>(), "minfo").checkpoints = cps;
 		});
 		Find("Mission").GetComponent<Mission_0>().RestoreCheckpoint(2);
 		Assert.Equal(new Vector3(2, 0, 0), Singles.Player.position);

@@ -182,7 +182,7 @@ public class WorldTests : GameTest
 			rig.AddComponent<Animation>();
 			Host.SetField(cut, "cameraParent", rig.transform);
 			cut.transform.position = new Vector3(40, 0, 0);
-			Field<MissionBase.MInfo>(Find("Mission").GetComponent<Mission_0>(), "minfo").cutSceneStart = cut.gameObject;
+			Host.GetField<MissionBase.MInfo>(Find("Mission").GetComponent<Mission_0>(), "minfo").cutSceneStart = cut.gameObject;
 			fader = Obj<Fader>("Fader");
 			fader.fader = Obj<UITexture>("FaderTexture");
 			fader.fader.color = new Color(0, 0, 0, 0);
