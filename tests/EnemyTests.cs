@@ -264,6 +264,14 @@ public class EnemyDeathAndMovementTests : GameTest
 			animator.transform.position += animator.transform.forward * speed * Time.deltaTime;
 	}
 
+	// The turn animations' root motion: 5001 turns left, 5002 right.
+	static void Turn(Animator animator)
+	{
+		int state = animator.GetInteger("State");
+		if (state == 5001 || state == 5002)
+			animator.transform.Rotate(0, (state == 5001 ? -90 : 90) * Time.deltaTime, 0);
+	}
+
 	[Fact]
 	public void J28_Movement_PatrolWalksWaitsAndChecksItsBackRunnerHandsOver()
 	{
@@ -329,5 +337,52 @@ public class EnemyDeathAndMovementTests : GameTest
 		Player.playerInfo.isPlayerMoveing = true;
 		Host.Run(8);
 		Assert.True(patrol.checkingMyBack);
+	}
+
+	[Fact]
+	public void J28_Guards_FollowTheirCaptainAndTakeTheirPostWhenHeStops()
+	{
+		EnamyPatrol2 captain = null;
+		EnamyPatrolGuard guard = null;
+		LoadLevel(() =>
+		{
+			Find("Soldier").SetActive(false);
+			var route = Obj<WayPoints>("Route");
+			var a = Obj("A", route.gameObject);
+			a.transform.position = new Vector3(20, 0, 0);
+			var b = Obj("B", route.gameObject);
+			b.transform.position = new Vector3(20, 0, 6);
+			var post = Obj("Post");
+			post.transform.position = new Vector3(21, 0, 6);
+			var data = b.AddComponent<PatrolDataV2>();
+			data.pointData.timeToPlay = 5;
+			data.pointData.guardPosition = post.transform;
+			data.pointData.guardAnimation = EnamyPatrol2.Idles.LookingAround1;
+			route.PatrolTransforms = new[] { a.transform, b.transform };
+			var c = Scenes.Soldier("Captain", new Vector3(20, 0, 0), 0).gameObject;
+			c.AddComponent<CharacterController>();
+			captain = c.AddComponent<EnamyPatrol2>();
+			captain.wayPoints = route;
+			var g = Scenes.Soldier("Guard", new Vector3(20, 0, 0), 0).gameObject;
+			g.AddComponent<CharacterController>();
+			guard = g.AddComponent<EnamyPatrolGuard>();
+			Host.SetField(guard, "Captain", captain);
+		});
+		Player.UnPause();
+		Singles.Player.position = new Vector3(0, 0, -30);
+		var captainAnimator = captain.GetComponent<Animator>();
+		var guardAnimator = guard.GetComponent<Animator>();
+		for (int i = 0; i < 240; i++)
+		{
+			Walk(captainAnimator, 5010);
+			Walk(guardAnimator, 5010);
+			Walk(guardAnimator, 5011);
+			Walk(guardAnimator, 5012, 4);
+			Turn(guardAnimator);
+			Host.Step();
+		}
+		Assert.InRange(captain.transform.position.z, 5.5f, 6.5f);
+		Assert.Equal(new Vector3(21, 0, 6), new Vector3(guard.transform.position.x, 0, guard.transform.position.z));
+		Assert.Equal((int)EnamyPatrol2.Idles.LookingAround1, guardAnimator.GetInteger("State"));
 	}
 }
