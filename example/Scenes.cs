@@ -107,8 +107,22 @@ public static class Scenes
 		var cancel = Obj<OpButtonCancel>("OptionsOk", options);
 		cancel.window = options;
 
+		var stop = Obj("StopPanel", ui, false);
+		var credits = Obj("CreditsPanel", ui, false);
+		credits.AddComponent<TapAnyWhere>();
+		credits.AddComponent<AudioSource>();
+		var roll = credits.AddComponent<Credits>();
+		roll.stopPanel = stop;
+		roll.creditsPanel = credits;
+		roll.mainMenuPanel = main;
+		roll.text = Obj("CreditsText", credits);
+		var creditsButton = Obj<CreditsButton>("CreditsButton", main);
+		creditsButton.stopPanel = stop;
+		creditsButton.creditsPanel = credits;
+		creditsButton.mainMenuPanel = main;
+
 		Obj<GoToFacebook>("Facebook", main);
-		var quit = Obj<QuitGame>("Quit", main);
+		Obj<QuitGame>("Quit", main);
 		menu.gameObject.SetActive(true);
 	}
 

@@ -89,6 +89,7 @@ public class EnemyTests : GameTest
 		Level(() =>
 		{
 			Obj<MeshRenderer>("OfficerIconMesh", Obj<IconOfficer>("OfficerIcon").gameObject);
+			Find("Soldier").AddComponent<CharacterController>();
 			Find("Soldier").AddComponent<EnamyPatrol>();
 			Find("Soldier").AddComponent<OfficerAgresive>();
 		});

@@ -414,7 +414,8 @@ public class MenuTests : GameTest
 		Obj<LoadMenuCredits>("Back");
 		Host.Step();
 		Host.Step();
-		Assert.True(Host.Find("CreditsPanel") == null);
 		Assert.Equal("Menu", Scene);
+		Assert.True(Host.Find("CreditsPanel").activeSelf);
+		Assert.False(Host.Find("MainWindow").activeSelf);
 	}
 }

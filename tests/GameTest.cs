@@ -56,6 +56,7 @@ public abstract class GameTest : IDisposable
 		doll.normalSkinnL = Obj<SkinnedMeshRenderer>("SkinL", root);
 		doll.nudeSkinn = Obj<SkinnedMeshRenderer>("Nude", root);
 		doll.nudeSkinnL = Obj<SkinnedMeshRenderer>("NudeL", root);
+		Host.SetField(doll, "soldiers", MissionManager.Soldiers);
 		var uniform = Obj<CollectableUniform>("Uniform", root);
 		uniform.enabled = false;
 		return doll;
