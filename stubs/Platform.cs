@@ -11,7 +11,7 @@ namespace UnityEngine
 {
 	public static class Time
 	{
-		public static float time, deltaTime, unscaledDeltaTime, unscaledTime, realtimeSinceStartup, timeSinceLevelLoad;
+		public static float time, deltaTime, unscaledDeltaTime;
 		public static float fixedDeltaTime = 0.02f;
 		public static float timeScale = 1f;
 		public static int frameCount;
@@ -19,16 +19,13 @@ namespace UnityEngine
 		internal static void Advance(float dt)
 		{
 			unscaledDeltaTime = dt;
-			unscaledTime += dt;
-			realtimeSinceStartup += dt;
 			deltaTime = dt * timeScale;
 			time += deltaTime;
-			timeSinceLevelLoad += deltaTime;
 			frameCount++;
 		}
 		internal static void Reset()
 		{
-			time = deltaTime = unscaledDeltaTime = unscaledTime = realtimeSinceStartup = timeSinceLevelLoad = 0;
+			time = deltaTime = unscaledDeltaTime = 0;
 			timeScale = 1f;
 			frameCount = 0;
 		}
@@ -38,7 +35,6 @@ namespace UnityEngine
 	{
 		private static System.Random rng = new System.Random(0);
 		public static void InitState(int seed) { rng = new System.Random(seed); }
-		public static float value { get { return (float)rng.NextDouble(); } }
 		public static float Range(float min, float max) { return min + (float)rng.NextDouble() * (max - min); }
 		public static int Range(int min, int max) { return max <= min ? min : rng.Next(min, max); }
 	}
@@ -49,7 +45,6 @@ namespace UnityEngine
 		public int fingerId;
 		public Vector2 position, deltaPosition;
 		public TouchPhase phase;
-		public int tapCount;
 	}
 
 	public enum KeyCode
@@ -73,9 +68,7 @@ namespace UnityEngine
 		public static Vector3 mousePosition;
 		public static Touch[] touches { get { return touchList.ToArray(); } }
 		public static int touchCount { get { return touchList.Length; } }
-		public static Touch GetTouch(int i) { return touchList[i]; }
 		public static float GetAxis(string name) { return axes.TryGetValue(name, out float v) ? v : 0f; }
-		public static float GetAxisRaw(string name) { return GetAxis(name); }
 		public static bool GetButton(string name) { return buttons.Contains(name); }
 		public static bool GetKey(KeyCode key) { return keys.Contains(key); }
 		public static bool GetKey(string name)
@@ -93,19 +86,13 @@ namespace UnityEngine
 		}
 	}
 
-	public struct Resolution { public int width, height; public int refreshRate; }
-
 	public static class Screen
 	{
 		public static int width = 1280, height = 720;
-		public static bool fullScreen = true;
-		public static float dpi = 160;
-		public static Resolution currentResolution { get { return new Resolution { width = width, height = height, refreshRate = 60 }; } }
 		public static void SetResolution(int w, int h, bool full)
 		{
 			width = w;
 			height = h;
-			fullScreen = full;
 		}
 	}
 
@@ -117,11 +104,6 @@ namespace UnityEngine
 	public static class Application
 	{
 		public static RuntimePlatform platform = RuntimePlatform.LinuxPlayer;
-		public static bool isMobilePlatform { get { return platform == RuntimePlatform.Android || platform == RuntimePlatform.IPhonePlayer; } }
-		public static bool isEditor { get { return platform == RuntimePlatform.WindowsEditor || platform == RuntimePlatform.OSXEditor || platform == RuntimePlatform.LinuxEditor; } }
-		public static int targetFrameRate = -1;
-		public static string persistentDataPath { get { return Path.GetDirectoryName(Path.GetFullPath(PlayerPrefs.path)); } }
-		public static string dataPath { get { return AppContext.BaseDirectory; } }
 
 		// What the program asked for; the host reads these.
 		public static readonly List<string> openedUrls = new List<string>();
@@ -168,7 +150,6 @@ namespace UnityEngine
 		private static void Set(string key, object v) { Values[key] = JsonSerializer.SerializeToElement(v); }
 		public static void SetInt(string key, int v) { Set(key, v); }
 		public static void SetFloat(string key, float v) { Set(key, v); }
-		public static void SetString(string key, string v) { Set(key, v); }
 		public static int GetInt(string key, int def = 0)
 		{
 			return Values.TryGetValue(key, out JsonElement e) && e.ValueKind == JsonValueKind.Number && e.TryGetInt32(out int v) ? v : def;
@@ -177,13 +158,6 @@ namespace UnityEngine
 		{
 			return Values.TryGetValue(key, out JsonElement e) && e.ValueKind == JsonValueKind.Number ? e.GetSingle() : def;
 		}
-		public static string GetString(string key, string def = "")
-		{
-			return Values.TryGetValue(key, out JsonElement e) && e.ValueKind == JsonValueKind.String ? e.GetString() : def;
-		}
-		public static bool HasKey(string key) { return Values.ContainsKey(key); }
-		public static void DeleteKey(string key) { Values.Remove(key); }
-		public static void DeleteAll() { Values.Clear(); }
 		public static void Save()
 		{
 			string dir = Path.GetDirectoryName(Path.GetFullPath(filePath));
@@ -205,15 +179,9 @@ namespace UnityEngine
 		}
 		public static void Log(object message) { Write("", message); }
 		public static void Log(object message, Object context) { Write("", message); }
-		public static void LogWarning(object message) { Write("Warning: ", message); }
 		public static void LogError(object message) { Write("Error: ", message); }
 		public static void LogError(object message, Object context) { Write("Error: ", message); }
 		public static void LogException(Exception e) { Write("Exception: ", e.GetType().Name + ": " + e.Message + " " + e.StackTrace?.Split('\n').FirstOrDefault()?.Trim()); }
-		public static void DrawLine(Vector3 a, Vector3 b) { }
-		public static void DrawLine(Vector3 a, Vector3 b, Color c) { }
-		public static void DrawRay(Vector3 a, Vector3 d) { }
-		public static void DrawRay(Vector3 a, Vector3 d, Color c) { }
-		public static void Break() { }
 	}
 
 	// The project's layer names, read from the game's ProjectSettings/TagManager.txt.
@@ -240,14 +208,12 @@ namespace UnityEngine
 			}
 		}
 		public static int NameToLayer(string name) { return Names.TryGetValue(name, out int n) ? n : -1; }
-		public static string LayerToName(int layer) { return Names.FirstOrDefault(p => p.Value == layer).Key ?? ""; }
 	}
 
 	public class AsyncOperation : YieldInstruction
 	{
 		public float progress;
 		public bool isDone;
-		public bool allowSceneActivation = true;
 		internal string scene;
 	}
 }
@@ -257,13 +223,11 @@ namespace UnityEngine.SceneManagement
 	public struct Scene
 	{
 		public string name;
-		public int buildIndex;
-		public bool IsValid() { return name != null; }
 	}
 
 	public static class SceneManager
 	{
-		private static Scene active = new Scene { name = "", buildIndex = 0 };
+		private static Scene active = new Scene { name = "" };
 		private static string pending;
 		private static readonly List<AsyncOperation> loading = new List<AsyncOperation>();
 		internal static readonly Dictionary<string, Action> builders = new Dictionary<string, Action>();
@@ -271,7 +235,6 @@ namespace UnityEngine.SceneManagement
 
 		public static Scene GetActiveScene() { return active; }
 		public static void LoadScene(string name) { pending = name; }
-		public static void LoadScene(int index) { pending = builders.Keys.ElementAtOrDefault(index) ?? index.ToString(); }
 
 		// The progress rises a tenth a frame up to 0.9; then the scene loads at the frame's end.
 		public static AsyncOperation LoadSceneAsync(string name)
@@ -286,7 +249,7 @@ namespace UnityEngine.SceneManagement
 			foreach (AsyncOperation op in loading.ToList())
 			{
 				op.progress = Math.Min(0.9f, op.progress + 0.1f);
-				if (op.progress >= 0.9f && op.allowSceneActivation)
+				if (op.progress >= 0.9f)
 				{
 					loading.Remove(op);
 					op.progress = 1f;
@@ -299,8 +262,7 @@ namespace UnityEngine.SceneManagement
 			pending = null;
 			World.Clear(false);
 			loading.Clear();
-			active = new Scene { name = name, buildIndex = builders.Keys.ToList().IndexOf(name) };
-			Time.timeSinceLevelLoad = 0;
+			active = new Scene { name = name };
 			sceneLoaded?.Invoke(name);
 			if (builders.TryGetValue(name, out Action build)) build();
 		}

@@ -145,10 +145,6 @@ namespace UnityEngine
 		{
 			invokes.RemoveAll(i => i.target == target && (method == null || i.method == method));
 		}
-		public static bool IsInvoking(MonoBehaviour target, string method)
-		{
-			return invokes.Any(i => i.target == target && (method == null || i.method == method));
-		}
 
 		public static Coroutine StartCoroutine(MonoBehaviour owner, IEnumerator routine)
 		{
@@ -163,18 +159,6 @@ namespace UnityEngine
 			coroutines.Add(co);
 			Advance(co);
 			return co;
-		}
-		public static void StopCoroutine(MonoBehaviour owner, Coroutine co, IEnumerator routine)
-		{
-			foreach (Coroutine c in coroutines.Where(c => c.owner == owner && (c == co || c.routine == routine)).ToList()) Finish(c);
-		}
-		public static void StopCoroutineByName(MonoBehaviour owner, string name)
-		{
-			foreach (Coroutine c in coroutines.Where(c => c.owner == owner && c.routine.GetType().Name.Contains("<" + name + ">")).ToList()) Finish(c);
-		}
-		public static void StopCoroutines(MonoBehaviour owner)
-		{
-			foreach (Coroutine c in coroutines.Where(c => c.owner == owner).ToList()) Finish(c);
 		}
 		private static void Finish(Coroutine c) { c.done = true; coroutines.Remove(c); }
 
@@ -199,7 +183,7 @@ namespace UnityEngine
 			if (!more) { Finish(c); return; }
 			c.waiting = c.routine.Current;
 			if (c.waiting is WaitForSeconds w) c.resumeAt = Time.time + w.seconds;
-			if (c.waiting is IEnumerator nested && !(c.waiting is CustomYieldInstruction))
+			if (c.waiting is IEnumerator nested)
 				c.waiting = c.owner.StartCoroutine(nested);
 		}
 
@@ -246,7 +230,7 @@ namespace UnityEngine
 		// Destroys every object (all of them, or those not kept across scene loads).
 		public static void Clear(bool all)
 		{
-			foreach (GameObject g in Live().Where(g => g.transform.parent == null && (all || !g.keepOnLoad))) DestroyNow(g);
+			foreach (GameObject g in Live().Where(g => g.transform.parent == null)) DestroyNow(g);
 			destroys.RemoveAll(d => d.obj.destroyed);
 			if (all) { invokes.Clear(); coroutines.Clear(); destroys.Clear(); }
 		}
