@@ -22,10 +22,16 @@ namespace UnityEngine
 	}
 	public class CapsuleCollider : Collider { }
 
-	// Moves its transform by the motion asked for; nothing blocks it.
+	// Moves its transform by the motion asked for; only the ground (y = 0) blocks it, for a move
+	// that starts on or above it.
 	public class CharacterController : Collider
 	{
-		public void Move(Vector3 motion) { transform.position += motion; }
+		public void Move(Vector3 motion)
+		{
+			Vector3 to = transform.position + motion;
+			if (transform.position.y >= 0 && to.y < 0) to.y = 0;
+			transform.position = to;
+		}
 	}
 
 	public enum ForceMode { Force, Impulse }

@@ -15,8 +15,8 @@ public static class GoogleAdMob
 
 	public static void RequestRewardVideo()
 	{
+		videoFailedToLoad = !testVideoReady;
 		if (testVideoReady) return;
-		videoFailedToLoad = true;
 		lastFailedMessage = "No ad network available";
 	}
 

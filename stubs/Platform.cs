@@ -260,6 +260,11 @@ namespace UnityEngine.SceneManagement
 			if (pending == null) return;
 			string name = pending;
 			pending = null;
+			if (!builders.ContainsKey(name))
+			{
+				Debug.LogError("Scene '" + name + "' couldn't be loaded because it has not been added to the build settings");
+				return;
+			}
 			World.Clear(false);
 			loading.Clear();
 			active = new Scene { name = name };
