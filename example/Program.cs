@@ -6,6 +6,9 @@
 //   axis <name> <value>       an input axis
 //   key <KeyCode> 0|1         a key down or up
 //   trigger <object> [other]  the object's trigger entered by the player (or by other)
+//   touch <x> <y> <dx> <dy> <seconds>
+//                             a finger down at a screen point, moved by (dx, dy), held, lifted
+//   where <object>            prints the object's position and yaw
 //   wait <seconds>            runs the loop
 //   quit
 // It prints each scene load, each label text that changes, each URL opened and each log line.
@@ -71,6 +74,21 @@ public static class Program
 			case "trigger":
 				GameObject other = Find(w.Length > 2 ? w[2] : "Player");
 				if ((target = Find(w[1])) != null && other != null) Host.Trigger(target, other);
+				break;
+			case "touch":
+				Vector2 from = new Vector2(Number(w[1]), Number(w[2])), by = new Vector2(Number(w[3]), Number(w[4]));
+				Host.SetTouches(new Touch { phase = TouchPhase.Began, position = from });
+				Host.Step();
+				Host.SetTouches(new Touch { phase = TouchPhase.Moved, position = from + by, deltaPosition = by });
+				Host.Step();
+				Host.SetTouches(new Touch { phase = TouchPhase.Stationary, position = from + by });
+				Host.Run(Number(w[5]));
+				Host.SetTouches();
+				break;
+			case "where":
+				if ((target = Find(w[1])) != null)
+					Console.WriteLine(string.Format(CultureInfo.InvariantCulture, "[where] {0}: ({1:0.00}, {2:0.00}, {3:0.00}) yaw {4:0}",
+						target.name, target.transform.position.x, target.transform.position.y, target.transform.position.z, target.transform.eulerAngles.y));
 				break;
 			case "wait":
 				Host.Run(Number(w[1]));

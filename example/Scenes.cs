@@ -11,6 +11,7 @@ public static class Scenes
 		Host.RegisterScene("Menu", Menu);
 		Host.RegisterScene("LoadScreen", LoadScreen);
 		Host.RegisterScene("scene0", Scene0);
+		Host.RegisterScene("RateQuit", RateQuit);
 	}
 
 	public static GameObject Obj(string name, GameObject parent = null, bool active = true)
@@ -86,6 +87,7 @@ public static class Scenes
 		select.startButton = Obj("Play", missions);
 		select.startButton.AddComponent<LoadSelected>();
 		select.unlockButton = Obj("UnlockButton", missions);
+		select.unlockButton.AddComponent<UnlockSelected>();
 		for (int i = 0; i < 3; i++)
 		{
 			var row = Obj<MissionClick>("Mission" + i, select.gameObject);
@@ -104,10 +106,20 @@ public static class Scenes
 		open.window = options;
 		var look = Obj<LookSensivityChange>("LookSensivity", options);
 		look.lookSensivity = look.gameObject.AddComponent<UISlider>();
+		look.lookSensivity.foregroundWidget = Obj<UISprite>("LookSensivityBar", look.gameObject);
+		EventDelegate.Add(look.lookSensivity.onChange, look.ChangeSensivity);
 		var cancel = Obj<OpButtonCancel>("OptionsOk", options);
 		cancel.window = options;
 
 		var stop = Obj("StopPanel", ui, false);
+		var quit = Obj<QuitGame>("Quit", main);
+		quit.stopPanel = stop;
+		quit.quitPanel = Obj("QuitPanel", ui, false);
+		Obj<YesButton>("Yes", quit.quitPanel);
+		var no = Obj<Nobutton>("No", quit.quitPanel);
+		no.stopPanel = stop;
+		no.quitPanel = quit.quitPanel;
+
 		var credits = Obj("CreditsPanel", ui, false);
 		credits.AddComponent<TapAnyWhere>();
 		credits.AddComponent<AudioSource>();
@@ -122,8 +134,48 @@ public static class Scenes
 		creditsButton.mainMenuPanel = main;
 
 		Obj<GoToFacebook>("Facebook", main);
-		Obj<QuitGame>("Quit", main);
+		UnlockWindow(ui);
 		menu.gameObject.SetActive(true);
+	}
+
+	// The window that unlocks the selected mission for a rewarded video.
+	static void UnlockWindow(GameObject ui)
+	{
+		var root = Obj("UnlockRoot", ui, false);
+		var window = Obj("UnlockWindow", root);
+		var unlocker = Obj<LevelUnlocker>("LevelUnlocker", ui);
+		Set(unlocker, "root", root);
+		Set(unlocker, "window", window);
+		foreach (string label in new[] { "welcomeLabel", "youCanLabel", "wouldYouLabel", "ErrorLabel1", "ErrorLabel2", "Ifskipped" })
+			Set(unlocker, label, Obj<UILabel>(label, window));
+		foreach (string go in new[] { "connecting", "skippdeSprite", "successSprite" })
+			Set(unlocker, go, Obj(go, window));
+		string[] buttons = { "Watch", "WatchLU", "Back", "BackLU", "Done", "DoneLU" };
+		for (int i = 0; i < buttons.Length; i += 2)
+		{
+			var button = Obj<SendMessage>(buttons[i], window);
+			Set(button, "reciver", unlocker.gameObject);
+			Set(button, "message", buttons[i + 1]);
+		}
+		Set(unlocker, "buttonWatch", Host.Find("Watch").AddComponent<UIButton>());
+		Set(unlocker, "buttonBack", Host.Find("Back"));
+		Set(unlocker, "buttonDone", Host.Find("Done"));
+		var anim = Obj<UnlockAnim>("UnlockAnim", root, false);
+		anim.root = root;
+		anim.label = Obj<UILabel>("unlockLabel", anim.gameObject);
+		Set(unlocker, "unlockLabel", anim.label);
+		Set(unlocker, "unlockAnim", anim.gameObject);
+	}
+
+	// The rate screen that the quit buttons load for an unrated game.
+	public static void RateQuit()
+	{
+		var ui = Obj("UI Root");
+		var help = Obj<HelpByRate>("HelpByRate", ui);
+		Set(help, "label", Obj<UILabel>("HelpLabel", ui));
+		Set(help, "label1", Obj<UILabel>("StarsLabel", ui));
+		Obj<RateMe>("RateMe", ui);
+		Obj<RateMeAndQuit>("RateMeAndQuit", ui);
 	}
 
 	public static void LoadScreen()
@@ -228,9 +280,17 @@ public static class Scenes
 
 		var pause = Obj<ButtonSettings>("PauseButton", hud);
 		pause.gameObject.AddComponent<UISprite>();
+		Set(pause.gameObject.AddComponent<SendMessage>(), "reciver", pause.gameObject);
+		Set(pause.GetComponent<SendMessage>(), "message", "Settings");
+		Obj<AppEscape>("AppEscape").settingIcon = pause;
 		pause.RestartWindow = Obj("PauseWindow", ui, false);
 		pause.ResumeButton = Obj("Resume", pause.RestartWindow);
 		pause.ContinueButton = Obj("Continue", pause.RestartWindow);
+		foreach (GameObject button in new[] { pause.ResumeButton, pause.ContinueButton })
+		{
+			button.AddComponent<MessageOK>();
+			button.AddComponent<ShowWindow>().ToClose = new[] { pause.RestartWindow };
+		}
 		pause.Buttons = Obj("Buttons", pause.RestartWindow);
 		pause.hud = hud;
 		pause.look = player.GetComponent<TouchLook>();
@@ -239,9 +299,12 @@ public static class Scenes
 		return menus;
 	}
 
-	// The HUD's enemy side: the angry icon, the awareness bar and the sense bars.
+	// The HUD's enemy side: the angry icon, the awareness bar, the sense bars and the health bar
+	// of the soldier who was hit.
 	public static void EnemyHud(GameObject hud)
 	{
+		var health = Obj<EnamyHealth>("HealthBar");
+		health.bar = Obj<UISlider>("Bar", health.gameObject);
 		var angry = Obj<IconAngry>("AngryIcon");
 		Obj<MeshRenderer>("Icon", angry.gameObject).enabled = false;
 		var awareness = Obj<UISlider>("Awareness", hud);
@@ -259,7 +322,31 @@ public static class Scenes
 		Set(hudScript, "senseBars", bars);
 	}
 
-	// A soldier with his eye, perception, suspicion and (still disabled) shooter.
+	public static readonly string[] Bones = { "Base", "Pelvis", "LThigh", "LCalf", "LFoot", "RThigh", "RCalf", "RFoot", "Spine1",
+		"Spine2", "Spine3", "Spine4", "Ribcage", "Neck1", "Neck2", "Head", "LCollarbone", "LUpperarm", "LForearm", "LPalm",
+		"RCollarbone", "RUpperarm", "RForearm", "RPalm" };
+
+	// A dead body as its prefab holds it: bones, rigid bodies on the ribcage and head, the four
+	// skins, and the uniform to take from it.
+	public static PoseDoll Doll(string name, Vector3 position)
+	{
+		var root = Obj(name);
+		root.transform.position = position;
+		var doll = root.AddComponent<PoseDoll>();
+		foreach (string bone in Bones) Set(doll, bone, Obj(bone, root).transform);
+		doll.Spine4.gameObject.AddComponent<Rigidbody>();
+		doll.Head.gameObject.AddComponent<Rigidbody>();
+		doll.normalSkinn = Obj<SkinnedMeshRenderer>("Skin", root);
+		doll.normalSkinnL = Obj<SkinnedMeshRenderer>("SkinL", root);
+		doll.nudeSkinn = Obj<SkinnedMeshRenderer>("Nude", root);
+		doll.nudeSkinnL = Obj<SkinnedMeshRenderer>("NudeL", root);
+		Set(doll, "soldiers", MissionManager.Soldiers);
+		Obj<CollectableUniform>("Uniform", root).enabled = false;
+		return doll;
+	}
+
+	// A soldier with his eye, perception, suspicion, (still disabled) shooter, his bones and
+	// dead body, and the gun that he drops as a pickup.
 	public static EnamyAI Soldier(string name, Vector3 position, float yaw)
 	{
 		var go = Obj(name);
@@ -272,7 +359,23 @@ public static class Scenes
 		Obj<SkinnedMeshRenderer>("Body", go);
 		var gun = Obj("Gun", go);
 		Obj<GunBarrel>("Barrel", gun).transform.localPosition = new Vector3(0, 1.3f, 0.6f);
-		go.AddComponent<EnamySoldier>();
+		gun.AddComponent<Rigidbody>().isKinematic = true;
+		var gunBox = gun.AddComponent<BoxCollider>();
+		gunBox.size = new Vector3(0.1f, 0.1f, 0.8f);
+		gunBox.enabled = false;
+		var pickup = gun.AddComponent<CollectibleWeapon>();
+		pickup.gun = Guns.Mp40;
+		pickup.enabled = false;
+		var ammo = gun.AddComponent<CollectableAmmo>();
+		ammo.ammoType = AmmoType.ammo9mm;
+		ammo.enabled = false;
+		var characterization = go.AddComponent<Characterization>();
+		foreach (string bone in Bones) Set(characterization, bone, bone == "Head" ? head.transform : Obj(bone, go).transform);
+		var soldier = go.AddComponent<EnamySoldier>();
+		soldier.Weapon = gun;
+		soldier.Doll = Host.Prefab(Doll(name + "Body", Vector3.zero).gameObject);
+		soldier.uniform = Uniforms.Wermaht;
+		Set(soldier, "healthTrans", head.transform);
 		var ai = go.AddComponent<EnamyAI>();
 		ai.modifiers = new Modifiers();
 		go.AddComponent<EnamyShooter>().enabled = false;
@@ -343,9 +446,9 @@ public static class Scenes
 		Set(manager, "checkTickSprites", ticks);
 		Set(manager, "objectiveLabels", texts);
 
-		Soldier("Soldier", new Vector3(0, 0, 10), 180);
+		Set(Soldier("Soldier", new Vector3(0, 0, 10), 180).GetComponent<EnamySoldier>(), "sendDeathMessageTo", mission);
 		var ammo = Obj<CollectableAmmo>("AmmoBox");
-		ammo.transform.position = new Vector3(0, 0, -9);
+		ammo.transform.position = new Vector3(0, 0, -3);
 		ammo.ammoType = AmmoType.ammoParabellum;
 		ammo.ammo = 8;
 	}

@@ -37,7 +37,7 @@ public class ControlTests : GameTest
 		Player.Pause();
 		Assert.Equal(0, Time.timeScale);
 		Assert.False(Player.IsLookON());
-		Player.UnPause();
+		Host.Click(Find("Continue"));
 		Assert.Equal(1, Time.timeScale);
 		Assert.True(Player.IsLookON() && Player.IsMotorON() && Player.IsHudON());
 
@@ -95,7 +95,7 @@ public class ControlTests : GameTest
 			Host.SetField(cover, "maxXA", new Vector2(30, 30));
 			Host.SetField(cover, "maxYA", new Vector2(45, 45));
 		});
-		Player.UnPause();
+		Host.Click(Find("Continue"));
 		Host.Step();
 		var button = Find("CoverButton");
 		Assert.False(button.activeSelf);
@@ -145,7 +145,7 @@ public class ControlTests : GameTest
 			var door = Obj<OpenDoor>("Door");
 			door.corners = new[] { behindDoor };
 		});
-		Player.UnPause();
+		Host.Click(Find("Continue"));
 		Host.Step();
 		var icon = Find("CornerIcon");
 		Assert.False(icon.activeSelf);

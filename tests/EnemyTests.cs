@@ -9,7 +9,7 @@ public class EnemyTests : GameTest
 	static void Level(System.Action extra = null)
 	{
 		LoadLevel(extra);
-		Player.UnPause();
+		Host.Click(Find("Continue"));
 		Singles.Player.position = new Vector3(0, 0, 5);
 	}
 
@@ -178,30 +178,13 @@ public class EnemyDeathAndMovementTests : GameTest
 	[Fact]
 	public void J27_Death_HitsLowerHealthAHeadShotKillsTheDollIsPosedAndTheBodyIsFound()
 	{
-		EnamySoldier victim = null;
 		LoadLevel(() =>
 		{
-			var health = Obj<EnamyHealth>("HealthBar");
-			health.bar = Obj<UISlider>("Bar", health.gameObject);
-			var go = Scenes.Soldier("Victim", new Vector3(3, 0, 3), 0).gameObject;
-			go.GetComponent<EnamyBeAgresive>().enabled = false;
-			var ch = go.AddComponent<Characterization>();
-			foreach (string bone in Bones) Host.SetField(ch, bone, Obj(bone, go).transform);
-			victim = go.GetComponent<EnamySoldier>();
-			Host.SetField(victim, "healthTrans", go.transform.Find("Head"));
-			Host.SetField(victim, "sendDeathMessageTo", Find("Mission"));
-			victim.Doll = Host.Prefab(Doll("DollPrefab", Vector3.zero).gameObject);
-			victim.uniform = Uniforms.Wermaht;
-			victim.Weapon = Obj("Mp40Drop", go);
-			victim.Weapon.transform.localPosition = new Vector3(1.5f, 0, 0);
-			victim.Weapon.AddComponent<Rigidbody>().isKinematic = true;
-			victim.Weapon.AddComponent<BoxCollider>().enabled = false;
-			victim.Weapon.AddComponent<CollectibleWeapon>().enabled = false;
-			victim.Weapon.AddComponent<CollectableAmmo>().enabled = false;
 			Find("Soldier").GetComponent<EnamyBeAgresive>().enabled = false;
-			Find("Soldier").transform.eulerAngles = new Vector3(0, 200, 0);
+			Scenes.Soldier("Witness", new Vector3(3, 0, 3), 0).GetComponent<EnamyBeAgresive>().enabled = false;
 		});
-		Player.UnPause();
+		Host.Click(Find("Continue"));
+		var victim = Find("Soldier").GetComponent<EnamySoldier>();
 		var body = Obj<BoxCollider>("VictimBody", victim.gameObject);
 		body.tag = "EnamySoldier";
 		var head = Obj<BoxCollider>("VictimHead", victim.gameObject);
@@ -225,14 +208,14 @@ public class EnemyDeathAndMovementTests : GameTest
 		Assert.False(victim.Weapon.GetComponent<Rigidbody>().isKinematic);
 		Assert.Null(victim.Weapon.transform.parent);
 		var doll = victim.DeadBody.GetComponent<PoseDoll>();
-		Assert.Equal(new Vector3(3, 0, 3), doll.transform.position);
+		Assert.Equal(new Vector3(0, 0, 10), doll.transform.position);
 		Assert.Equal(Uniforms.Wermaht, doll.GetComponentInChildren<CollectableUniform>().uniform);
 		Assert.True(doll.GetComponentInChildren<CollectableUniform>().Bloody);
 		Assert.True(Find("Mission").GetComponent<Mission_0>().Objectives[1].isComplete);
 
-		Assert.False(Find("Soldier").GetComponent<EnamyShooter>().enabled);
+		Assert.False(Find("Witness").GetComponent<EnamyShooter>().enabled);
 		Host.Run(3);
-		Assert.True(Find("Soldier").GetComponent<EnamyShooter>().enabled);
+		Assert.True(Find("Witness").GetComponent<EnamyShooter>().enabled);
 	}
 
 	[Fact]
@@ -274,7 +257,7 @@ public class EnemyDeathAndMovementTests : GameTest
 	}
 
 	[Fact]
-	public void J28_Movement_PatrolWalksWaitsAndChecksItsBackRunnerHandsOver()
+	public void J28_Movement_PatrolWalksWaitsGoesOnAndChecksItsBackRunnerHandsOver()
 	{
 		EnamyPatrol patrol = null;
 		EnamyAI runner = null;
@@ -290,7 +273,9 @@ public class EnemyDeathAndMovementTests : GameTest
 			var wait = b.AddComponent<PatrolData>();
 			wait.time = 1;
 			wait.action = 5021;
-			route.PatrolTransforms = new[] { a.transform, b.transform };
+			var c = Obj("C", route.gameObject);
+			c.transform.position = new Vector3(25, 0, 5);
+			route.PatrolTransforms = new[] { a.transform, b.transform, c.transform };
 			soldier.AddComponent<CharacterController>();
 			patrol = soldier.AddComponent<EnamyPatrol>();
 			patrol.wayPoints = route;
@@ -305,35 +290,36 @@ public class EnemyDeathAndMovementTests : GameTest
 			runner.gameObject.AddComponent<EnamyTrigerRunner>().wayPoints = path;
 			runner.gameObject.AddComponent<EnamyRunnerFinish>().IgnorePlayer = true;
 		});
-		Player.UnPause();
+		Host.Click(Find("Continue"));
 		Singles.Player.position = new Vector3(0, 0, -30);
 		var animator = patrol.GetComponent<Animator>();
 		var runAnimator = runner.GetComponent<Animator>();
 		Assert.Equal(new Vector3(20, 0, 0), patrol.transform.position);
-		bool waited = false;
-		for (int i = 0; i < 150 && !waited; i++)
+		bool waited = false, reachedC = false, backAtA = false;
+		for (int i = 0; i < 900 && !backAtA; i++)
 		{
 			Walk(animator, 5010);
+			Turn(animator);
 			if (runner.GetComponent<EnamyTrigerRunner>().enabled) Walk(runAnimator, 5012, 4);
 			Host.Step();
-			waited = animator.GetInteger("State") == 5021;
+			Assert.Equal(0f, patrol.transform.position.y, 3);
+			if (animator.GetInteger("State") == 5021)
+			{
+				waited = true;
+				Assert.Equal(5f, patrol.transform.position.z, 1);
+			}
+			reachedC |= waited && patrol.transform.position.x > 24.5f;
+			backAtA = reachedC && patrol.transform.position.z < 0.5f;
 		}
 		Assert.True(waited);
-		Assert.Equal(5f, patrol.transform.position.z, 1);
-		for (int i = 0; i < 36; i++)
-		{
-			if (runner.GetComponent<EnamyTrigerRunner>().enabled) Walk(runAnimator, 5012, 4);
-			Host.Step();
-		}
-		Assert.NotEqual(5021, animator.GetInteger("State"));
-		Assert.Equal(0, patrol.patrolindex);
+		Assert.True(reachedC);
+		Assert.True(backAtA);
 
 		Assert.True(runner.GetComponent<EnamyTrigerRunner>().Finish);
 		Assert.True(runner.GetComponent<EnamyShooter>().enabled);
 		Assert.InRange(runner.transform.position.z, 5.5f, 6.5f);
 
-		patrol.transform.eulerAngles = new Vector3(0, 0, 0);
-		Singles.Player.position = patrol.transform.position - new Vector3(2, 0, 5);
+		Singles.Player.position = patrol.transform.position - patrol.transform.forward * 5;
 		Player.playerInfo.isPlayerRun = true;
 		Player.playerInfo.isPlayerMoveing = true;
 		Host.Run(8);
@@ -369,7 +355,7 @@ public class EnemyDeathAndMovementTests : GameTest
 			guard = g.AddComponent<EnamyPatrolGuard>();
 			Host.SetField(guard, "Captain", captain);
 		});
-		Player.UnPause();
+		Host.Click(Find("Continue"));
 		Singles.Player.position = new Vector3(0, 0, -30);
 		var captainAnimator = captain.GetComponent<Animator>();
 		var guardAnimator = guard.GetComponent<Animator>();

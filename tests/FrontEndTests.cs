@@ -50,35 +50,30 @@ public class FrontEndTests : GameTest
 	}
 
 	[Fact]
-	public void J07_Options_SlidersChangeSettingsAndCancelSavesThem()
+	public void J07_Options_DraggedSlidersChangeSettingsAndOkSavesThem()
 	{
-		LookSensivityChange look = null;
-		CoverSensivityChange cover = null;
-		OpButtonCancel cancel = null;
-		Host.Build(() =>
-		{
-			var options = Obj("Options");
-			look = Obj<LookSensivityChange>("Look", options);
-			look.lookSensivity = look.gameObject.AddComponent<UISlider>();
-			cover = Obj<CoverSensivityChange>("Cover", options);
-			cover.coverSensivity = cover.gameObject.AddComponent<UISlider>();
-			cancel = Obj<OpButtonCancel>("Cancel", options);
-			cancel.window = options;
-			Obj<AudioSource>("Music").gameObject.AddComponent<AmbientSound>();
-		});
+		Scenes.Register();
 		MySettings.lookSensivity = 2;
 		MySettings.coverSensivity = 1;
+		Host.LoadScene("Menu");
+		CoverSensivityChange cover = null;
+		Host.Build(() =>
+		{
+			cover = Obj<CoverSensivityChange>("CoverSensivity", Host.Find("OptionsWindow"));
+			cover.coverSensivity = cover.gameObject.AddComponent<UISlider>();
+			cover.coverSensivity.foregroundWidget = Obj<UISprite>("CoverSensivityBar", cover.gameObject);
+			EventDelegate.Add(cover.coverSensivity.onChange, cover.ChangeSensivity);
+		});
 		Host.Step();
+		Host.Click(Host.Find("Options"));
 
-		look.lookSensivity.value = 0.75f;
-		look.ChangeSensivity();
-		cover.coverSensivity.value = 0.25f;
-		cover.ChangeSensivity();
+		Host.Drag(Host.Find("LookSensivity"), new Vector2(-25, 3));
+		Host.Drag(cover.gameObject, new Vector2(-25, 0));
 		Assert.Equal(1.5f, MySettings.lookSensivity);
 		Assert.Equal(0.5f, MySettings.coverSensivity);
 
-		Host.Click(cancel.gameObject);
-		Assert.False(cancel.window.activeSelf);
+		Host.Click(Host.Find("OptionsOk"));
+		Assert.False(Host.Find("OptionsWindow").activeSelf);
 
 		MySettings.lookSensivity = 9;
 		MySettings.coverSensivity = 9;
@@ -230,49 +225,38 @@ public class MenuTests : GameTest
 	[Fact]
 	public void J06_UnlockByVideo_WaitsForAVideoAndUnlocksOnReward()
 	{
-		GameObject root = null, unlockAnim = null;
-		LevelUnlocker unlocker = null;
-		UIButton watch = null;
-		UILabel youCan = null;
-		Host.Build(() =>
-		{
-			root = Obj("UnlockRoot");
-			var window = Obj("Window", root);
-			unlocker = Obj<LevelUnlocker>("Unlocker", window);
-			foreach (string label in new[] { "welcomeLabel", "youCanLabel", "wouldYouLabel", "ErrorLabel1", "ErrorLabel2", "unlockLabel", "Ifskipped" })
-				Host.SetField(unlocker, label, Obj<UILabel>(label, window));
-			foreach (string go in new[] { "buttonBack", "buttonDone", "connecting", "skippdeSprite", "successSprite" })
-				Host.SetField(unlocker, go, Obj(go, window));
-			watch = Obj<UIButton>("Watch", window);
-			Host.SetField(unlocker, "buttonWatch", watch);
-			unlockAnim = Obj("UnlockAnim", root, false);
-			unlockAnim.AddComponent<UnlockAnim>().root = root;
-			Host.SetField(unlocker, "unlockAnim", unlockAnim);
-			Host.SetField(unlocker, "root", root);
-			Host.SetField(unlocker, "window", window);
-			youCan = (UILabel)Host.Find("youCanLabel").GetComponent<UILabel>();
-		});
-		root.SetActive(false);
-		MissionSelect.SelectedMission = 2;
-		Host.Click(Obj<UnlockSelected>("Unlock").gameObject);
+		Scenes.Register();
+		PlayerPrefs.SetInt("MissionsFinished", 0);
+		LevelUnlocker.LastUnlockedLevel = 0;
+		Host.LoadScene("Menu");
 		GoogleAdMob.RequestRewardVideo();
 		Host.Step();
-		Assert.True(root.activeSelf);
-		Assert.False(watch.isEnabled);
+		Host.Click(Host.Find("MissionSelectButton"));
+		Assert.True(Host.Find("Mission1").GetComponent<MissionClick>().isLocked);
+		Host.Click(Host.Find("UnlockButton"));
+		Host.Step();
+		var youCan = Host.Find("youCanLabel").GetComponent<UILabel>();
+		Assert.True(Host.Find("UnlockWindow").activeInHierarchy);
+		Assert.False(Host.Find("Watch").GetComponent<UIButton>().isEnabled);
 		Assert.Equal(TextsAndMessages.VideoComming, youCan.text);
 		Assert.Equal(GoogleAdMob.lastFailedMessage, Host.Find("ErrorLabel2").GetComponent<UILabel>().text);
+		Assert.True(Host.Find("ErrorLabel2").activeSelf);
 
 		GoogleAdMob.testVideoReady = true;
+		Host.Run(5.5f);
+		Assert.True(Host.Find("Watch").GetComponent<UIButton>().isEnabled);
+		Assert.False(Host.Find("ErrorLabel1").activeSelf);
+		Assert.False(Host.Find("ErrorLabel2").activeSelf);
+		Host.Click(Host.Find("Watch"));
 		Host.Step();
-		Assert.True(watch.isEnabled);
-		unlocker.SendMessage("WatchLU");
+		Host.Click(Host.Find("Done"));
 		Host.Step();
-		unlocker.SendMessage("DoneLU");
-		Host.Step();
-		Assert.Equal(2, LevelUnlocker.LastUnlockedLevel);
-		Assert.True(unlockAnim.activeSelf);
+		Assert.Equal(1, LevelUnlocker.LastUnlockedLevel);
+		Assert.True(Host.Find("UnlockAnim").activeSelf);
+		Assert.False(Host.Find("Mission1").GetComponent<MissionClick>().isLocked);
+		Assert.True(Host.Find("Play").activeSelf);
 		Host.Run(3.5f);
-		Assert.False(root.activeSelf);
+		Assert.False(Host.Find("UnlockRoot").activeSelf);
 	}
 
 	[Fact]
@@ -321,21 +305,30 @@ public class MenuTests : GameTest
 	[Fact]
 	public void J09_QuitAndRate_RateScreenOnlyForAnUnratedGameWithAFinishedMission()
 	{
-		Host.RegisterScene("RateQuit", () => { });
-		var yes = Obj<YesButton>("Yes");
+		Scenes.Register();
 		PlayerPrefs.SetInt("MissionsFinished", 1);
-		Host.Click(yes.gameObject);
+		Host.LoadScene("Menu");
+		Host.Step();
+		Host.Click(Host.Find("Quit"));
+		Assert.True(Host.Find("QuitPanel").activeSelf);
+		Host.Click(Host.Find("No"));
+		Assert.False(Host.Find("QuitPanel").activeSelf);
+		Assert.False(Host.Find("StopPanel").activeSelf);
+		Host.Click(Host.Find("Quit"));
+		Host.Click(Host.Find("Yes"));
 		Host.Step();
 		Assert.Equal("RateQuit", Scene);
 		Assert.False(Application.quitRequested);
+		Host.Step();
+		Assert.Equal(TextsAndMessages.HelpByRating, Host.Find("HelpLabel").GetComponent<UILabel>().text);
 
 		Application.platform = RuntimePlatform.Android;
-		Host.Click(Obj<RateMeAndQuit>("RateQuit").gameObject);
-		Assert.Contains(MySettings.googlePlayAdressFree, Application.openedUrls);
+		Host.Click(Host.Find("RateMe"));
+		Assert.Equal(new[] { MySettings.googlePlayAdressFree }, Application.openedUrls);
+		Host.Click(Host.Find("RateMeAndQuit"));
+		Assert.Equal(2, Application.openedUrls.Count);
 		Assert.True(Application.quitRequested);
 		Application.quitRequested = false;
-		Obj<QuitYes>("QuitYes").QuitApp();
-		Assert.True(Application.quitRequested);
 
 		GameObject menu = null, quitWindow = null;
 		Host.Build(() =>
@@ -345,6 +338,8 @@ public class MenuTests : GameTest
 			var show = quitWindow.AddComponent<QuitShowWindow>();
 			show.cancelButton = Obj<ButtonQuit>("Cancel", quitWindow);
 			show.cancelButton.quitWindow = quitWindow;
+			var yes = Obj<QuitYes>("QuitYes", quitWindow);
+			EventDelegate.Add(yes.gameObject.AddComponent<UIButton>().onClick, yes.QuitApp);
 			Obj<OpenQuitWindow>("OpenQuit", menu).qWindow = show;
 			menu.GetComponentInChildren<OpenQuitWindow>().cancelWindow = menu;
 		});
@@ -354,6 +349,11 @@ public class MenuTests : GameTest
 		Host.Click(Host.Find("Cancel"));
 		Assert.True(menu.activeSelf);
 		Assert.False(quitWindow.activeSelf);
+		Host.Click(Host.Find("OpenQuit"));
+		Host.Click(Host.Find("QuitYes"));
+		Host.Step();
+		Assert.Equal("RateQuit", Scene);
+		Assert.True(Application.quitRequested);
 
 		Host.Click(Obj<ResetStats>("Reset").gameObject);
 		Assert.Equal(-1, PlayerPrefs.GetInt("MissionsFinished"));

@@ -37,28 +37,4 @@ public abstract class GameTest : IDisposable
 	}
 
 	protected static GameObject Find(string name) { return Host.Find(name); }
-
-	protected static readonly string[] Bones = { "Base", "Pelvis", "LThigh", "LCalf", "LFoot", "RThigh", "RCalf", "RFoot", "Spine1",
-		"Spine2", "Spine3", "Spine4", "Ribcage", "Neck1", "Neck2", "Head", "LCollarbone", "LUpperarm", "LForearm", "LPalm",
-		"RCollarbone", "RUpperarm", "RForearm", "RPalm" };
-
-	// A dead body as its prefab holds it: bones, rigid bodies on the ribcage and head, the four
-	// skins, and the uniform to take from it.
-	protected static PoseDoll Doll(string name, Vector3 position)
-	{
-		var root = Obj(name);
-		root.transform.position = position;
-		var doll = root.AddComponent<PoseDoll>();
-		foreach (string bone in Bones) Host.SetField(doll, bone, Obj(bone, root).transform);
-		doll.Spine4.gameObject.AddComponent<Rigidbody>();
-		doll.Head.gameObject.AddComponent<Rigidbody>();
-		doll.normalSkinn = Obj<SkinnedMeshRenderer>("Skin", root);
-		doll.normalSkinnL = Obj<SkinnedMeshRenderer>("SkinL", root);
-		doll.nudeSkinn = Obj<SkinnedMeshRenderer>("Nude", root);
-		doll.nudeSkinnL = Obj<SkinnedMeshRenderer>("NudeL", root);
-		Host.SetField(doll, "soldiers", MissionManager.Soldiers);
-		var uniform = Obj<CollectableUniform>("Uniform", root);
-		uniform.enabled = false;
-		return doll;
-	}
 }

@@ -37,7 +37,7 @@ public class HudSoundSceneTests : GameTest
 			var fps = Obj<ShowFPS>("Fps");
 			Host.SetField(fps, "label", Obj<UILabel>("FpsLabel", fps.gameObject));
 		});
-		Player.UnPause();
+		Host.Click(Find("Continue"));
 		var message = Find("Message").GetComponent<UILabel>();
 		MessageLabel.ShowMessage("Hello", Color.red, false);
 		Assert.Equal("Hello", message.text);
@@ -155,7 +155,7 @@ public class HudSoundSceneTests : GameTest
 			lit.gameObject.AddComponent<BakeUV2>();
 			Obj<Animator>("Rig").gameObject.AddComponent<setAnimatordata>().state = 3;
 		});
-		Player.UnPause();
+		Host.Click(Find("Continue"));
 		Host.Step();
 		Assert.False(wall.enabled);
 		Singles.Player.position = new Vector3(0, 0, 28);

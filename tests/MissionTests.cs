@@ -22,7 +22,7 @@ public class MissionTests : GameTest
 		Assert.Equal(TextsAndMessages.MissionObjectivesL0A, Find("ObjectiveText0").GetComponent<UILabel>().text);
 		Assert.False(Find("Objective2").activeSelf);
 
-		Player.UnPause();
+		Host.Click(Find("Continue"));
 		Mission.GotUniform(true);
 		Mission.SendMessage("OnDeath");
 		Mission.Objectives[3].isComplete = true;
@@ -35,7 +35,7 @@ public class MissionTests : GameTest
 		Assert.Equal(0, PlayerPrefs.GetInt("MissionsFinished", -1));
 
 		LoadLevel();
-		Player.UnPause();
+		Host.Click(Find("Continue"));
 		AlarmTrigger.IsAlarmOn = true;
 		Host.Run(7.5f);
 		Assert.False(Find("RestartWindow").activeSelf);
@@ -60,7 +60,7 @@ public class MissionTests : GameTest
 			l2 = Obj<MissionCompleteL2>("L2");
 			l2.transform.position = new Vector3(10, 0, 0);
 		});
-		Player.UnPause();
+		Host.Click(Find("Continue"));
 		var message = Find("Message").GetComponent<UILabel>();
 		Singles.Player.position = new Vector3(10, 0, 0);
 		Host.Run(1);
@@ -85,7 +85,7 @@ public class MissionTests : GameTest
 	{
 		MissionFailL0 fail = null;
 		LoadLevel(() => fail = Obj<MissionFailL0>("FailL0"));
-		Player.UnPause();
+		Host.Click(Find("Continue"));
 		AlarmTrigger.IsAlarmOn = true;
 		Host.Run(9);
 		Assert.True(Find("RestartWindow").activeSelf);
@@ -121,7 +121,7 @@ public class MissionTests : GameTest
 			Host.GetField<MissionBase.MInfo>(Find("Mission").GetComponent<Mission_0>(), "minfo").checkpoints = new[] { actions };
 		};
 		LoadLevel(build);
-		Player.UnPause();
+		Host.Click(Find("Continue"));
 		var checkpoint = Find("Checkpoint").GetComponent<CollectableCheckPoint>();
 		var glow = Find("Glow").GetComponent<ParticleSystem>();
 		Host.Run(0.5f);
@@ -147,29 +147,28 @@ public class MissionTests : GameTest
 	[Fact]
 	public void J15_PauseEscapeAndMessages()
 	{
-		LoadLevel(() =>
-		{
-			Obj<AppEscape>("Escape").settingIcon = Find("PauseButton").GetComponent<ButtonSettings>();
-		});
-		Player.UnPause();
-		Find("PauseWindow").SetActive(false);
-		var pause = Find("PauseButton").GetComponent<ButtonSettings>();
-		pause.Settings();
+		LoadLevel();
+		Assert.True(Find("Continue").activeInHierarchy);
+		Host.Click(Find("Continue"));
+		Assert.False(Find("PauseWindow").activeSelf);
+		Host.Click(Find("PauseButton"));
 		Assert.Equal(0, Time.timeScale);
 		Assert.False(Player.playerComponents.look.enabled);
 		Assert.False(Player.playerComponents.motor.enabled);
 		Assert.True(Find("PauseWindow").activeSelf);
 		Assert.True(Find("Buttons").activeSelf);
+		Assert.False(Find("Continue").activeSelf);
 		Assert.False(Find("HUD").activeSelf);
 
-		Player.UnPause();
-		Find("PauseWindow").SetActive(false);
+		Host.Click(Find("Resume"));
+		Assert.False(Find("PauseWindow").activeSelf);
+		Assert.True(Find("HUD").activeSelf);
 		Assert.Equal(1, Time.timeScale);
 		Host.SetKey(KeyCode.Escape, true);
 		Host.Step();
 		Assert.True(Find("PauseWindow").activeSelf);
 		Host.SetKey(KeyCode.Escape, false);
-		Player.UnPause();
+		Host.Click(Find("Resume"));
 
 		bool notified = false;
 		Menus.ShowMessageButton().Notifi += () => notified = true;
@@ -207,7 +206,7 @@ public class MissionTests : GameTest
 		Find("Mission").GetComponent<Mission_0>().RestoreCheckpoint(0);
 		Assert.Equal(new Vector3(2, 0, 0), Singles.Player.position);
 
-		Player.UnPause();
+		Host.Click(Find("Continue"));
 		Host.SetField(Find("MissionManager").GetComponent<MissionManager>(), "endMission", Find("End").GetComponent<MissionCompleteL3>());
 		Singles.Player.position = new Vector3(50, 0, 0);
 		Host.Run(1);

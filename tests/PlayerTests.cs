@@ -13,12 +13,12 @@ public class PlayerTests : GameTest
 	public void J16_ContextCommands_NearbyPickupShowsDragSelectsReleaseRuns()
 	{
 		LoadLevel();
-		Player.UnPause();
+		Host.Click(Find("Continue"));
 		var zone = Find("CommandZone");
 		Host.Step();
 		Assert.False(zone.activeSelf);
 
-		Near(new Vector3(0, 0, -8.5f));
+		Near(new Vector3(0, 0, -2.5f));
 		Assert.True(zone.activeSelf);
 		Assert.Equal(TextsAndMessages.TakeAmmo + TextsAndMessages.AmmoParab, Find("Command2").GetComponent<UILabel>().text);
 
@@ -52,7 +52,7 @@ public class PlayerTests : GameTest
 			door = Obj<OpenDoorHinge>("Door", null, false);
 			Obj<CollectableSetID>("Code").ID = 3;
 		});
-		Player.UnPause();
+		Host.Click(Find("Continue"));
 
 		Assert.True(PlayerClass.SetAmmo(AmmoType.ammo9mm, 5));
 		Assert.Equal(5, PlayerClass.ammo9mm);
@@ -132,7 +132,7 @@ public class PlayerTests : GameTest
 			teleport.exitPoint = Obj("Out").transform;
 			teleport.exitPoint.position = new Vector3(5, 10, 0);
 		});
-		Player.UnPause();
+		Host.Click(Find("Continue"));
 		Assert.Equal(TextsAndMessages.GetIn, furnace.CommName);
 		furnace.Command();
 		Assert.Equal(new Vector3(0, 10, 0), Singles.Player.position);
@@ -161,7 +161,7 @@ public class PlayerTests : GameTest
 			walk.bober = Obj<PlayerBob>("Bob", Find("Head"));
 			walk.sway = Obj<WeaponLookSway>("Sway", Find("Holster"));
 		});
-		Player.UnPause();
+		Host.Click(Find("Continue"));
 		Host.Run(0.5f);
 		body.label = Find("Command1").GetComponent<UILabel>();
 		body.Command();
@@ -211,7 +211,7 @@ public class PlayerTests : GameTest
 			icon.ammo = Obj<UILabel>("Ammo", iconObject);
 			icon.totalAmmo = Obj<UILabel>("TotalAmmo", iconObject);
 		});
-		Player.UnPause();
+		Host.Click(Find("Continue"));
 		PlayerClass.WeaponAddQuaietly(WeaponHolster.GetWeapon(Guns.Mp40));
 		Assert.True(Find("Luger").activeSelf);
 		Assert.False(Find("Mp40").activeSelf);

@@ -40,7 +40,7 @@ public class WorldTests : GameTest
 			soldierDoor.AddComponent<OpenDoorEnamySoldier>().door = door;
 			Find("Soldier").AddComponent<CapsuleCollider>();
 		});
-		Player.UnPause();
+		Host.Click(Find("Continue"));
 		hinge.DoorLocked = true;
 		hinge.Command();
 		Assert.Equal(TextsAndMessages.NeedKey, Message);
@@ -132,7 +132,7 @@ public class WorldTests : GameTest
 			var prst = Trigger("Room").AddComponent<Prst>();
 			shown = Obj<MeshRenderer>("RoomMesh", prst.gameObject).gameObject;
 		});
-		Player.UnPause();
+		Host.Click(Find("Continue"));
 		var player = Find("Player");
 		Singles.Player.position = new Vector3(3, 0, 0);
 		Assert.False(Find("Guard").activeSelf);
@@ -199,7 +199,7 @@ public class WorldTests : GameTest
 		Assert.False(Find("CutScene").activeSelf);
 		Assert.True(Find("PauseWindow").activeSelf);
 
-		Player.UnPause();
+		Host.Click(Find("Continue"));
 		Fader.MakeBlack();
 		Assert.Equal(Color.black, fader.fader.color);
 		Fader.FadeIn(2);
@@ -247,7 +247,7 @@ public class WorldTests : GameTest
 			Host.SetField(manager, "lessons", new[] { look.gameObject, walk.gameObject, Obj("Lesson3", null, false) });
 			Obj<skipTutorial>("Skip");
 		});
-		Player.UnPause();
+		Host.Click(Find("Continue"));
 		Host.Step();
 		Assert.True(Find("Lesson1").activeSelf);
 		Assert.False(Find("Lesson2").activeSelf);
