@@ -306,6 +306,8 @@ public static class Scenes
 		var health = Obj<EnamyHealth>("HealthBar");
 		health.bar = Obj<UISlider>("Bar", health.gameObject);
 		var angry = Obj<IconAngry>("AngryIcon");
+		angry.Angry = new Texture { name = "Angry" };
+		angry.AngryVery = new Texture { name = "AngryVery" };
 		Obj<MeshRenderer>("Icon", angry.gameObject).enabled = false;
 		var awareness = Obj<UISlider>("Awareness", hud);
 		awareness.foregroundWidget = Obj<UISprite>("Overlay", awareness.gameObject);

@@ -13,6 +13,7 @@ public class AudioOnDeath : MonoBehaviour {
     aud=GetComponent<AudioSource>();
     aud.ignoreListenerPause=true;
     aud.ignoreListenerVolume=true;
+    aud.volume = MySettings.MusicVolume;
     aud.Play();
   }
 

@@ -1,8 +1,9 @@
 using UnityEngine;
 
 // The soldier's suspicion. While his EnamyAI sees a player who is not in uniform, he targets him
-// (angry icon) and his awareness grows on the HUD; at full awareness he goes aggressive: his
-// patrol stops and his EnamyShooter takes over. Out of sight the awareness falls again.
+// (angry icon) and his awareness grows on the HUD; at full awareness (after 4 s of sight, as the
+// icon counts), when he is hurt or when he hears a shot he goes aggressive: his patrol stops and
+// his EnamyShooter takes over. Out of sight the awareness falls again; it is 0 once he is dead.
 public class EnamyBeAgresive : MonoBehaviour {
 	public EnamyAI ai;
 	public Transform head;
@@ -10,7 +11,7 @@ public class EnamyBeAgresive : MonoBehaviour {
 	/// Time.time at which he began targeting the player.
 	/// </summary>
 	public float PlayerTargetingTime;
-	public float awarnesRise = 0.5f;
+	public float awarnesRise = 0.25f;
 	public float awarnesFall = 0.25f;
 	public float agresiveDelay = 1.5f;
 
@@ -29,11 +30,11 @@ public class EnamyBeAgresive : MonoBehaviour {
 	}
 
 	void Update() {
-		if (IsDead)
-			return;
-
 		bool disguised = Player.playerInfo.isWermaht || Player.playerInfo.isOfficer;
-		if (ai.seePlayer && !disguised) {
+		if (IsDead) {
+			awarnes = 0;
+			enabled = false;
+		} else if (ai.seePlayer && !disguised) {
 			if (!ai.IamTarget) {
 				ai.IamTarget = true;
 				PlayerTargetingTime = Time.time;
@@ -45,13 +46,15 @@ public class EnamyBeAgresive : MonoBehaviour {
 			awarnes = Mathf.Clamp01(awarnes - awarnesFall * Time.deltaTime);
 		}
 
+		if (awarnes >= 1 || ai.isHarmed || ai.hearPlayer)
+			GoAgresive();
+
+		if (!Player.IsHudON())
+			return;
 		if (ShowAwarnes.GetSoldier() == ai || ai.PlayerTangensDis < ShowAwarnes.GetLastTang())
 			ShowAwarnes.UpdateAwarnes(awarnes, awarnes > 0 ? ai.PlayerTangensDis : 1000, ai);
 		if (awarnes > 0)
 			HUD.DrawSenseProgresBar(awarnes, AngleOnScreen(), ai.lastDistanceToTargetSqr);
-
-		if (awarnes >= 1)
-			GoAgresive();
 	}
 
 	// Where the soldier stands around the player's view, in degrees (0 straight ahead).
@@ -79,7 +82,6 @@ public class EnamyBeAgresive : MonoBehaviour {
 			guard.enabled = false;
 		ai.IamTarget = true;
 		shooter.enabled = true;
-		enabled = false;
 	}
 
 	/// <summary>

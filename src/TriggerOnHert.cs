@@ -11,7 +11,7 @@ public class TriggerOnHert : MonoBehaviour
     
     void Update () 
     {
-		if(SoldierToWatch.Health < SoldierToWatch.MaxHealth)
+		if(SoldierToWatch.ai.isHarmed)
         {
             foreach (GameObject g in SoldiersToActivate)
             {

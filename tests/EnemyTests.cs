@@ -49,38 +49,77 @@ public class EnemyTests : GameTest
 		Assert.True(Soldier.hearPlayer);
 	}
 
-	[Fact]
-	public void J24_Suspicion_UndisguisedPlayerIsTargetedAndMakesHimAggressive()
-	{
-		Level();
-		var soldier = Find("Soldier");
-		Host.Run(0.5f);
-		Assert.True(Soldier.IamTarget);
-		Assert.True(Find("Icon").GetComponent<MeshRenderer>().enabled);
-		Assert.True(ShowAwarnes.GetLastAwarnes() > 0);
-		Assert.True(Find("SenseBar0").activeSelf);
-		Assert.False(soldier.GetComponent<EnamyShooter>().enabled);
-		Host.Run(2);
-		Assert.True(soldier.GetComponent<EnamyShooter>().enabled);
+	static float Awareness { get { return Find("Awareness").GetComponent<UISlider>().value; } }
 
-		Level();
+	[Fact]
+	public void J24_Suspicion_IconTurnsVeryAngryHeAttacksAt4sAndCalmReturnsOutOfSight()
+	{
+		Level(() =>
+		{
+			var stealth = Obj<AudioSource>("StealthMusic");
+			stealth.gameObject.AddComponent<PlayAfretStart>().CombatSource = Obj<AudioSource>("CombatMusic");
+		});
+		Player.playerInfo.isPlayerImmortal = true;
+		var shooter = Find("Soldier").GetComponent<EnamyShooter>();
+		var icon = Find("Icon").GetComponent<MeshRenderer>();
+		var angry = Find("AngryIcon").GetComponent<IconAngry>();
+		Host.Run(1.5f);
+		Assert.True(Soldier.IamTarget);
+		Assert.True(icon.enabled);
+		Assert.Same(angry.Angry, icon.material.GetTexture("_MainTex"));
+		Assert.InRange(Awareness, 0.2f, 0.5f);
+		Assert.True(Find("SenseBar0").activeSelf);
+		Host.Run(1);
+		Assert.Same(angry.AngryVery, icon.material.GetTexture("_MainTex"));
+		Assert.False(shooter.enabled);
+		Host.Run(1.8f);
+		Assert.True(shooter.enabled);
+		Assert.Equal(TextsAndMessages.PistSoldier, Find("Message").GetComponent<UILabel>().text);
+		Host.Run(4);
+		Assert.True(Find("CombatMusic").GetComponent<AudioSource>().isPlaying);
+		Assert.False(Find("StealthMusic").GetComponent<AudioSource>().isPlaying);
+
+		var wall = Obj<BoxCollider>("Wall");
+		wall.transform.position = new Vector3(0, 1.5f, 7);
+		wall.size = new Vector3(4, 4, 0.5f);
+		Host.Run(1);
+		Assert.False(Soldier.IamTarget);
+		Assert.True(Awareness < 0.9f);
+		Host.Run(9);
+		Assert.Equal(0f, Awareness);
+		Assert.True(Find("StealthMusic").GetComponent<AudioSource>().isPlaying);
+		Assert.False(Find("CombatMusic").GetComponent<AudioSource>().isPlaying);
+	}
+
+	[Fact]
+	public void J24_Aggression_NotForAUniformButForAHitOrAShotAndDeathClearsTheAwareness()
+	{
+		Level(() => Scenes.Soldier("Listener", new Vector3(10, 0, 10), 0));
 		Player.playerInfo.isWermaht = true;
 		Host.Run(3);
 		Assert.False(Soldier.IamTarget);
 		Assert.False(Find("Soldier").GetComponent<EnamyShooter>().enabled);
-	}
 
-	[Fact]
-	public void J24_Awareness_FallsWhenSightIsLost()
-	{
-		Level();
-		Host.Run(1);
-		float aware = ShowAwarnes.GetLastAwarnes();
-		Singles.Player.position = new Vector3(0, 0, 20);
-		Host.Run(1);
-		Assert.True(ShowAwarnes.GetLastAwarnes() < aware);
-		Assert.False(Soldier.IamTarget);
-		Assert.False(Find("Soldier").GetComponent<EnamyShooter>().enabled);
+		var victim = Find("Soldier").GetComponent<EnamySoldier>();
+		var hit = new RaycastHit { collider = Obj<BoxCollider>("Chest", victim.gameObject), point = victim.transform.position };
+		hit.collider.tag = "EnamySoldier";
+		victim.HitByBullet(ref hit, Vector3.forward, 5);
+		Host.Step();
+		Assert.True(Find("Soldier").GetComponent<EnamyShooter>().enabled);
+		Assert.False(Find("Listener").GetComponent<EnamyShooter>().enabled);
+		Player.playerInfo.isPlayerShooting = 1;
+		Host.Run(0.5f);
+		Assert.True(Find("Listener").GetComponent<EnamyShooter>().enabled);
+
+		Player.playerInfo.isPlayerShooting = 0;
+		Player.playerInfo.isWermaht = false;
+		Player.playerInfo.isPlayerImmortal = true;
+		Host.Run(2);
+		Assert.True(Awareness > 0.3f);
+		hit.collider.tag = "EnamyHead";
+		victim.HitByBullet(ref hit, Vector3.forward, 10);
+		Host.Frames(2);
+		Assert.Equal(0f, Awareness);
 	}
 
 	[Fact]

@@ -18,6 +18,7 @@ public abstract class GameTest : IDisposable
 		MissionManager.lastCheckPoint = 0;
 		AlarmTrigger.IsAlarmOn = false;
 		MySettings.curentTimeScale = 1;
+		MySettings.MusicVolume = 1;
 		Host.PrefsPath = Path.Combine(Path.GetTempPath(), "game-tests-" + Guid.NewGuid().ToString("N") + ".json");
 	}
 

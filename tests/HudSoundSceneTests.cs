@@ -80,6 +80,7 @@ public class HudSoundSceneTests : GameTest
 		AudioClip[] clips = { new AudioClip { name = "Calm" }, new AudioClip { name = "Combat" } };
 		AudioSource[] music = null;
 		AudioClip door = new AudioClip { name = "Door" }, shot = new AudioClip { name = "Shot" };
+		MySettings.MusicVolume = 0.5f;
 		Host.Build(() =>
 		{
 			var go = Obj("Music");
@@ -94,12 +95,13 @@ public class HudSoundSceneTests : GameTest
 		AmbientSound.StartPlay();
 		Host.Run(11);
 		Assert.Equal("Calm", music[0].clip.name);
-		Assert.Equal(1, music[0].volume);
+		Assert.Equal(0.5f, music[0].volume);
+		Assert.Equal(0.5f, Find("Death").GetComponent<AudioSource>().volume);
 
 		AmbientSound.ChangeMusic(1, 2, 1);
 		Host.Run(1.1f);
 		Assert.Equal(1, AmbientSound.GetCurrentClipNum());
-		Assert.Equal(1, music[1].volume);
+		Assert.Equal(0.5f, music[1].volume);
 		Assert.False(music[0].isPlaying);
 		Host.Run(13);
 		Assert.Equal("Calm", music[0].clip.name);

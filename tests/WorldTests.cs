@@ -112,7 +112,7 @@ public class WorldTests : GameTest
 	[Fact]
 	public void J30_Triggers_PlayerEntryShowsEnablesActivatesAndTurns()
 	{
-		GameObject toEnable = null, toDisable = null, runner = null, late = null, watched = null, shown = null;
+		GameObject toEnable = null, toDisable = null, runner = null, late = null, watched = null, shown = null, called = null;
 		LoadLevel(() =>
 		{
 			Trigger("Hint").AddComponent<MessageTrigger>().Text = "Hide here";
@@ -129,6 +129,9 @@ public class WorldTests : GameTest
 			var onDead = Obj<TriggerOnDead>("OnDead");
 			onDead.SoldierToWatch = Find("Soldier").GetComponent<EnamyAI>();
 			onDead.SoldiersToActivate = new[] { watched = Obj("Avenger", null, false) };
+			var onHurt = Obj<TriggerOnHert>("OnHurt");
+			onHurt.SoldierToWatch = Find("Soldier").GetComponent<EnamySoldier>();
+			onHurt.SoldiersToActivate = new[] { called = Obj("Helper", null, false) };
 			var prst = Trigger("Room").AddComponent<Prst>();
 			shown = Obj<MeshRenderer>("RoomMesh", prst.gameObject).gameObject;
 		});
@@ -166,7 +169,18 @@ public class WorldTests : GameTest
 		Host.Trigger(Find("Room"), player, "Exit");
 		Assert.False(shown.activeSelf);
 
-		Find("Soldier").GetComponent<EnamyAI>().isAlive = false;
+		var soldier = Find("Soldier").GetComponent<EnamySoldier>();
+		var hit = new RaycastHit { collider = Obj<BoxCollider>("Chest", soldier.gameObject), point = soldier.transform.position };
+		hit.collider.tag = "EnamySoldier";
+		Host.Step();
+		Assert.False(called.activeSelf);
+		soldier.HitByBullet(ref hit, Vector3.forward, 5);
+		Host.Step();
+		Assert.Equal(24, soldier.Health);
+		Assert.True(called.activeSelf);
+		Assert.False(watched.activeSelf);
+
+		soldier.ai.isAlive = false;
 		Host.Step();
 		Assert.True(watched.activeSelf);
 	}
@@ -193,6 +207,7 @@ public class WorldTests : GameTest
 		Assert.True(Find("CutCamera").GetComponent<Animation>().isPlaying);
 		Assert.False(Find("PauseWindow").activeSelf);
 		Host.Run(8.1f);
+		Assert.Equal(0f, Find("Awareness").GetComponent<UISlider>().value);
 		Assert.Same(Find("CameraParent").transform, Singles.MainCamera.parent);
 		Assert.Equal(Vector3.zero, Singles.MainCamera.localPosition);
 		Assert.True(Find("Player").activeSelf);
