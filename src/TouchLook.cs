@@ -2,7 +2,8 @@ using UnityEngine;
 
 // The look zone: a drag turns the player (yaw) and his head (pitch), or the camera alone while
 // ChildOnly, by the current sensitivity. Pitch stays within XMinAndMax (down, up); yaw within
-// YMinAndMax (world angles) when those are set.
+// YMinAndMax (world angles) when those are set, at a corner (ChildOnly) or in cover. When ChildOnly
+// ends the camera looks straight ahead again.
 public class TouchLook : TouchJoystickBase {
 	public bool canControl = true;
 	public bool LookEnabled = true;
@@ -10,6 +11,14 @@ public class TouchLook : TouchJoystickBase {
 	public Vector2 XMinAndMax = new Vector2(80, 80);
 	public Vector2 YMinAndMax;
 	public float degreesPerPixel = 0.1f;
+	bool wasChildOnly;
+
+	public override void Update() {
+		if (wasChildOnly && !ChildOnly)
+			Singles.MainCamera.localRotation = Quaternion.identity;
+		wasChildOnly = ChildOnly;
+		base.Update();
+	}
 
 	protected override void TouchChanged() {
 		if (!canControl || !LookEnabled)
@@ -32,7 +41,7 @@ public class TouchLook : TouchJoystickBase {
 	}
 
 	float ClampYaw(float yaw) {
-		if (YMinAndMax == Vector2.zero)
+		if (YMinAndMax == Vector2.zero || !ChildOnly && !MySettings.inCover)
 			return yaw;
 		float range = YMinAndMax.y - YMinAndMax.x;
 		float d = Mathf.Repeat(yaw - YMinAndMax.x, 360);

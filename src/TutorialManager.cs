@@ -1,7 +1,8 @@
 using UnityEngine;
 
 // Runs the training: each lesson (tut01 ... tut07a, in order) starts when TutorialNumber reaches
-// it, the lessons choose which of the five HUD groups show, and the skip button ends them.
+// it, the lessons choose which of the five HUD groups show, and the skip button ends them and
+// gives the player back his look, his motor and his weapon change.
 public class TutorialManager : MonoBehaviour {
 	public static int TutorialNumber;
 	public static bool SkipTutorial;
@@ -39,6 +40,9 @@ public class TutorialManager : MonoBehaviour {
 				lessons[started].SetActive(false);
 			TutorialNumber = lessons.Length;
 			HudElemenst(true, true, true, true, true);
+			Player.LookON();
+			Player.MotorON();
+			Player.playerInfo.canPlayerChangeWeapon = true;
 			enabled = false;
 			return;
 		}

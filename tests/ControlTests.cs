@@ -8,13 +8,13 @@ public class ControlTests : GameTest
 		return new Touch { fingerId = id, phase = phase, position = new Vector2(x, y), deltaPosition = new Vector2(dx, dy) };
 	}
 
-	static float Turned(float sensitivity)
+	static float Turned(float sensitivity, float pixels = 50)
 	{
 		MySettings.lookSensivity = sensitivity;
 		float yaw = Singles.Player.eulerAngles.y;
 		Host.SetTouches(Finger(1, TouchPhase.Began, 1000, 300));
 		Host.Step();
-		Host.SetTouches(Finger(1, TouchPhase.Moved, 1050, 300, 50, 0));
+		Host.SetTouches(Finger(1, TouchPhase.Moved, 1000 + pixels, 300, pixels, 0));
 		Host.Step();
 		Host.SetTouches();
 		Host.Step();
@@ -117,6 +117,8 @@ public class ControlTests : GameTest
 		Assert.Equal(new Vector3(-0.5f, 0, 5.6f), Singles.Player.position);
 		Assert.Equal(new Vector2(-45, 45), Player.playerComponents.look.YMinAndMax);
 		Host.SetTouches();
+		MySettings.coverSensivity = 2;
+		Assert.InRange(Turned(2, 600), 30f, 45f);
 
 		Host.Click(button);
 		Host.Run(1);
@@ -128,7 +130,7 @@ public class ControlTests : GameTest
 	}
 
 	[Fact]
-	public void J22_CornerMode_IconNearAnOpenCornerPeepsAndHidesTheWeapon()
+	public void J22_CornerMode_IconNearAnOpenCornerPeepsSticksAndThenTurnsFreely()
 	{
 		CornerPick corner = null, behindDoor = null;
 		LoadLevel(() =>
@@ -140,6 +142,10 @@ public class ControlTests : GameTest
 			corner.transform.position = new Vector3(0, 0, 5);
 			corner.PeekPoint = Obj("PeekPoint", corner.gameObject).transform;
 			corner.PeekPoint.localPosition = new Vector3(0.5f, 1.7f, 0.5f);
+			corner.StickPoint = Obj("StickPoint", corner.gameObject).transform;
+			corner.StickPoint.localPosition = new Vector3(0.3f, 1.7f, 0.3f);
+			corner.StickPosition = Obj("StickPosition", corner.gameObject).transform;
+			corner.StickPosition.localPosition = new Vector3(0, 0, -0.3f);
 			behindDoor = Obj<CornerPick>("DoorCorner");
 			behindDoor.transform.position = new Vector3(10, 0, 0);
 			var door = Obj<OpenDoor>("Door");
@@ -163,10 +169,25 @@ public class ControlTests : GameTest
 		Assert.False(Find("Luger").activeSelf);
 		Assert.True(Singles.PlayersAditionalTriger.activeSelf);
 
+		float bodyYaw = Singles.Player.eulerAngles.y;
+		Turned(2, 200);
+		Assert.Equal(bodyYaw, Singles.Player.eulerAngles.y);
+		Assert.NotEqual(0f, Singles.MainCamera.localEulerAngles.y);
+
 		Host.Press(Find("Peep"), false);
 		Host.Step();
 		Assert.True(Find("Luger").activeSelf);
 		Assert.Equal(Vector3.zero, Singles.MainCamera.parent.localPosition);
 		Assert.False(Singles.PlayersAditionalTriger.activeSelf);
+		Assert.Equal(180f, Mathf.Abs(Turned(2, 900)), 1);
+		Assert.Equal(0f, Mathf.DeltaAngle(Singles.Player.eulerAngles.y, Singles.MainCamera.eulerAngles.y), 1);
+
+		Host.Click(Find("Stick"));
+		Host.Run(2);
+		Assert.Equal(corner.StickPosition.position, Singles.Player.position);
+		Host.Click(Find("Stick"));
+		Host.Step();
+		Assert.Equal(180f, Mathf.Abs(Turned(2, 900)), 1);
+		Assert.Equal(0f, Mathf.DeltaAngle(Singles.Player.eulerAngles.y, Singles.MainCamera.eulerAngles.y), 1);
 	}
 }

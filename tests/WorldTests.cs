@@ -237,7 +237,7 @@ public class WorldTests : GameTest
 	}
 
 	[Fact]
-	public void J32_Training_LessonsRunInOrderShowTheirHudAndSkipEndsThem()
+	public void J32_Training_LessonsRunInOrderShowTheirHudAndSkipEndsThemAndFreesThePlayer()
 	{
 		TutorialManager manager = null;
 		GameObject[] groups = new GameObject[5];
@@ -280,17 +280,23 @@ public class WorldTests : GameTest
 		Assert.Equal(new Vector3(0, 0, -20), Singles.Player.position);
 
 		Host.Run(1.6f);
-		Find("Lesson2").SendMessage("Ok");
-		Host.Step();
-		Singles.Player.position = new Vector3(0, 0, -15);
-		Host.Run(1.5f);
-		Assert.Equal(2, TutorialManager.TutorialNumber);
-		Assert.True(Find("Lesson3").activeSelf);
-
+		Assert.False(Player.IsLookON() || Player.IsMotorON());
 		Host.Click(Find("Skip"));
 		Host.Step();
-		Assert.False(Find("Lesson3").activeSelf);
+		Assert.False(Find("Lesson2").activeSelf);
 		Assert.True(groups[4].activeSelf);
+		Host.SetTouches(new Touch { fingerId = 2, phase = TouchPhase.Began, position = new Vector2(200, 200) });
+		Host.Step();
+		Host.SetTouches(new Touch { fingerId = 2, phase = TouchPhase.Moved, position = new Vector2(200, 260) });
+		Host.Run(1);
+		Host.SetTouches();
+		Assert.True(Singles.Player.position.z > -17);
+		Host.SetTouches(new Touch { fingerId = 1, phase = TouchPhase.Began, position = new Vector2(1000, 300) });
+		Host.Step();
+		Host.SetTouches(new Touch { fingerId = 1, phase = TouchPhase.Moved, position = new Vector2(1050, 300), deltaPosition = new Vector2(50, 0) });
+		Host.Step();
+		Host.SetTouches();
+		Assert.NotEqual(0f, Singles.Player.eulerAngles.y);
 		Assert.False(manager.enabled);
 	}
 }
