@@ -271,8 +271,11 @@ public static class Scenes
 		Set(menus, "restartWindowDead", Obj("RestartWindowDead", ui, false));
 		var next = Obj("NextMissionWindow", ui, false);
 		var finished = next.AddComponent<LevelIsFinished>();
-		Set(finished, "mainMenu", Obj<UILabel>("MainMenuLabel", next));
-		Set(finished, "nextMission", Obj<UILabel>("NextMissionLabel", next));
+		var mainMenu = Obj<MissionEndMainMenu>("MainMenuButton", next);
+		Set(finished, "mainMenu", Obj<UILabel>("MainMenuLabel", mainMenu.gameObject));
+		var nextMission = Obj<MissionEndMainMenu>("NextMissionButton", next);
+		nextMission.openMissionSelect = true;
+		Set(finished, "nextMission", Obj<UILabel>("NextMissionLabel", nextMission.gameObject));
 		Set(menus, "nextMissionWindow", next);
 		foreach (string label in new[] { "label_restartMission1", "label_mainMenu1", "label_exit1", "label_restartMission2",
 			"label_mainMenu2", "label_continue", "label_options", "label_continue2" })

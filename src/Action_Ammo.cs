@@ -11,6 +11,7 @@ public class Action_Ammo : MonoBehaviour, IAction {
     public int ammoSyringe = 0;
 
     public void Action() {
+        PlayerClass.weaponSlots.Clear();
         for (int i = 0; i < weaponSlots.Length; i++) {
             if (weaponSlots[i] != null) {
                 PlayerClass.weaponSlots.Add(weaponSlots[i]);

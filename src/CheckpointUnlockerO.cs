@@ -49,6 +49,9 @@ public class CheckpointUnlockerO : MonoBehaviour
     public static void Unlock(bool preferVideo, int number)
     {
         checkNumber = number;
+        if (GoogleAdMob.IsVideoLoaded())
+            GoogleAdMob.ShowRewardVideo(null, OnAdFinish);
+        else
         {
             instance.root.SetActive(true);
         }

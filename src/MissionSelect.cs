@@ -42,7 +42,7 @@ public class MissionSelect : MonoBehaviour {
             frontier = MainMenu.MissionsFinished;
         }
 
-        if (LevelUnlocker.LastUnlockedLevel < frontier) {
+        if (LevelUnlocker.LastUnlockedLevel < frontier && frontier > MainMenu.MissionsFinished) {
             clicks[frontier].ShowLocked();
         }
 

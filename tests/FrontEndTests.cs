@@ -47,6 +47,14 @@ public class FrontEndTests : GameTest
 		Assert.Equal("scene0", MySettings.LevelToLoad);
 		Assert.Equal(0, MissionSelect.SelectedMission);
 		Assert.True(select.startButton.activeSelf);
+
+		MainMenu.MissionsFinished = 2;
+		select.gameObject.SetActive(false);
+		select.gameObject.SetActive(true);
+		Assert.False(rows[2].isLocked);
+		Assert.Equal(2, MissionSelect.SelectedMission);
+		Assert.True(select.startButton.activeSelf);
+		Assert.False(select.unlockButton.activeSelf);
 	}
 
 	[Fact]

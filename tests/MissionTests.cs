@@ -33,6 +33,11 @@ public class MissionTests : GameTest
 		Assert.True(Find("NextMissionWindow").activeSelf);
 		Host.ReloadPrefs();
 		Assert.Equal(0, PlayerPrefs.GetInt("MissionsFinished", -1));
+		Host.Click(Find("NextMissionButton"));
+		Host.Frames(2);
+		Assert.Equal("Menu", UnityEngine.SceneManagement.SceneManager.GetActiveScene().name);
+		Assert.True(Find("MissionWindow").activeSelf);
+		Assert.Equal(1, MissionSelect.SelectedMission);
 
 		LoadLevel();
 		Host.Click(Find("Continue"));
@@ -101,6 +106,7 @@ public class MissionTests : GameTest
 			condition = Obj("Condition", null, false);
 			var unlocker = Obj<CheckpointUnlockerO>("CheckpointUnlocker");
 			Host.SetField(unlocker, "root", Obj("UnlockerRoot", unlocker.gameObject));
+			Host.SetField(unlocker, "unlockAnim", Obj("CheckpointUnlocked", null, false));
 			var point = Obj<CollectableCheckPoint>("Checkpoint");
 			point.Number = 1;
 			point.transform.position = new Vector3(0, 0, -1);
@@ -112,7 +118,9 @@ public class MissionTests : GameTest
 			Obj<Action_Teleport>("Teleport", actions).transform.position = new Vector3(5, 0, 5);
 			var ammo = Obj<Action_Ammo>("Ammo", actions);
 			ammo.ammoParabellum = 40;
-			ammo.weaponSlots = new Weapon[0];
+			var holster = Find("Holster").transform;
+			ammo.weaponSlots = new[] { holster.Find("EmptyHand").GetComponent<Weapon>(), holster.Find("Mp40").GetComponent<Weapon>() };
+			ammo.ActiveWeapon = 1;
 			var done = Obj<Action_ObjectivesDone>("Objectives", actions);
 			Host.SetField(done, "mission", Find("Mission"));
 			Host.SetField(done, "isComplete", new[] { true, false, false, false, false });
@@ -133,11 +141,21 @@ public class MissionTests : GameTest
 		Assert.True(checkpoint.IsValid());
 		checkpoint.Command();
 		Assert.True(Find("UnlockerRoot").activeSelf);
+		Assert.Equal(0, MissionManager.lastCheckPoint);
 
-		MissionManager.UnlockCheckpoint(1);
+		Find("UnlockerRoot").SetActive(false);
+		GoogleAdMob.testVideoReady = true;
+		checkpoint.Command();
+		Assert.False(Find("UnlockerRoot").activeSelf);
+		Assert.Equal(1, MissionManager.lastCheckPoint);
+		Host.Run(2.1f);
+		Assert.True(Find("CheckpointUnlocked").activeSelf);
+
 		LoadLevel(build);
 		Assert.Equal(new Vector3(5, 0, 5), Singles.Player.position);
 		Assert.Equal(40, PlayerClass.ammoParabellum);
+		Assert.Equal(new[] { Guns.Empty, Guns.Mp40 }, PlayerClass.weaponSlots.ConvertAll(w => w.GetGun()));
+		Assert.Equal(Guns.Mp40, PlayerClass.weaponSlots[PlayerClass.ActiveWeapon].GetGun());
 		Assert.True(Find("Mission").GetComponent<Mission_0>().Objectives[0].isComplete);
 		Host.Run(0.5f);
 		Assert.True(Find("Checkpoint").GetComponent<CollectableCheckPoint>().isDead);
