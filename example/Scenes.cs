@@ -134,12 +134,12 @@ public static class Scenes
 		creditsButton.mainMenuPanel = main;
 
 		Obj<GoToFacebook>("Facebook", main);
-		UnlockWindow(ui);
+		LevelUnlockWindow(ui);
 		menu.gameObject.SetActive(true);
 	}
 
 	// The window that unlocks the selected mission for a rewarded video.
-	static void UnlockWindow(GameObject ui)
+	static void LevelUnlockWindow(GameObject ui)
 	{
 		var root = Obj("UnlockRoot", ui, false);
 		var window = Obj("UnlockWindow", root);
