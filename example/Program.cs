@@ -8,10 +8,11 @@
 //   trigger <object> [other]  the object's trigger entered by the player (or by other)
 //   touch <x> <y> <dx> <dy> <seconds>
 //                             a finger down at a screen point, moved by (dx, dy), held, lifted
-//   where <object>            prints the object's position and yaw
+//   where <object>            prints the object's position and yaw, and "hidden" if it is inactive
 //   wait <seconds>            runs the loop
 //   quit
-// It prints each scene load, each label text that changes, each URL opened and each log line.
+// It prints each scene load, each label text that changes, each change of the player's health,
+// each URL opened and each log line.
 using System;
 using System.Globalization;
 using UnityEngine;
@@ -19,6 +20,8 @@ using UnityEngine.SceneManagement;
 
 public static class Program
 {
+	static PlayerInfo watched;
+
 	public static int Main()
 	{
 		SceneManager.sceneLoaded += name => Console.WriteLine("[scene] " + name);
@@ -38,6 +41,11 @@ public static class Program
 			Console.WriteLine("> " + line.Trim());
 			if (!Run(w)) break;
 			Host.Step();
+			if (Player.playerInfo != null && Player.playerInfo != watched)
+			{
+				watched = Player.playerInfo;
+				watched.OnHealthChange += health => Console.WriteLine("[health] " + health);
+			}
 		}
 		return 0;
 	}
@@ -87,8 +95,9 @@ public static class Program
 				break;
 			case "where":
 				if ((target = Find(w[1])) != null)
-					Console.WriteLine(string.Format(CultureInfo.InvariantCulture, "[where] {0}: ({1:0.00}, {2:0.00}, {3:0.00}) yaw {4:0}",
-						target.name, target.transform.position.x, target.transform.position.y, target.transform.position.z, target.transform.eulerAngles.y));
+					Console.WriteLine(string.Format(CultureInfo.InvariantCulture, "[where] {0}: ({1:0.00}, {2:0.00}, {3:0.00}) yaw {4:0}{5}",
+						target.name, target.transform.position.x, target.transform.position.y, target.transform.position.z, target.transform.eulerAngles.y,
+						target.activeInHierarchy ? "" : " hidden"));
 				break;
 			case "wait":
 				Host.Run(Number(w[1]));

@@ -299,6 +299,9 @@ public static class Scenes
 		pause.look = player.GetComponent<TouchLook>();
 		pause.motor = player.GetComponent<SimpleCharacterMotor>();
 		Obj<UILabel>("Message", hud).gameObject.AddComponent<MessageLabel>();
+		var health = Obj<UISlider>("PlayerHealth", hud);
+		health.foregroundWidget = Obj<UISprite>("PlayerHealthBar", health.gameObject);
+		health.gameObject.AddComponent<UpdateHealth>();
 		return menus;
 	}
 
@@ -358,6 +361,7 @@ public static class Scenes
 		go.transform.position = position;
 		go.transform.eulerAngles = new Vector3(0, yaw, 0);
 		go.AddComponent<Animator>();
+		go.AddComponent<SoldierAnimator>();
 		var head = Obj("Head", go);
 		head.transform.localPosition = new Vector3(0, 1.7f, 0);
 		Obj<EnamyEye>("Eye", head);

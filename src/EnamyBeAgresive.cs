@@ -32,7 +32,6 @@ public class EnamyBeAgresive : MonoBehaviour {
 	void Update() {
 		bool disguised = Player.playerInfo.isWermaht || Player.playerInfo.isOfficer;
 		if (IsDead) {
-			awarnes = 0;
 			enabled = false;
 		} else if (ai.seePlayer && !disguised) {
 			if (!ai.IamTarget) {
@@ -55,6 +54,18 @@ public class EnamyBeAgresive : MonoBehaviour {
 			ShowAwarnes.UpdateAwarnes(awarnes, awarnes > 0 ? ai.PlayerTangensDis : 1000, ai);
 		if (awarnes > 0)
 			HUD.DrawSenseProgresBar(awarnes, AngleOnScreen(), ai.lastDistanceToTargetSqr);
+	}
+
+	// Dead (his object is switched off in that frame), he leaves no awareness or sense bar on the
+	// HUD, on or off.
+	void OnDisable() {
+		if (!IsDead)
+			return;
+		if (awarnes > 0)
+			HUD.HideAllBars();
+		awarnes = 0;
+		if (ShowAwarnes.GetSoldier() == ai)
+			ShowAwarnes.UpdateAwarnes(0, 1000, ai);
 	}
 
 	// Where the soldier stands around the player's view, in degrees (0 straight ahead).

@@ -78,7 +78,7 @@ public class PoseDoll : MonoBehaviour
     }
     void Update()
     {
-        if (!AlarmTrigger.IsAlarmOn && timer < Time.time)
+        if (!AlarmTrigger.IsAlarmOn && timer < Time.time && MissionManager.Soldiers.Count > 0)
         {
             if (index >= MissionManager.Soldiers.Count)
                 index = 0;

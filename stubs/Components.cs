@@ -253,6 +253,7 @@ namespace UnityEngine
 		public int GetInteger(int id) { return parameters.TryGetValue(id, out object v) && v is int i ? i : 0; }
 		public void SetTrigger(string n) { SetTrigger(StringToHash(n)); }
 		public void SetTrigger(int id) { parameters[id] = "trigger"; }
+		public void ResetTrigger(string n) { parameters.Remove(StringToHash(n)); }
 		// Host side: whether a trigger is set (and not yet consumed).
 		public bool IsTriggerSet(string n) { return parameters.TryGetValue(StringToHash(n), out object v) && (v as string) == "trigger"; }
 

@@ -123,6 +123,26 @@ public class EnemyTests : GameTest
 	}
 
 	[Fact]
+	public void J24_Death_ClearsHisAwarenessAndSenseBarWithTheHudOnOrOff()
+	{
+		Level(() => Scenes.Soldier("Second", new Vector3(3, 0, 12), 0));
+		Player.playerInfo.isPlayerImmortal = true;
+		Host.Run(1.5f);
+		Assert.True(Find("SenseBar0").activeSelf);
+		HeadShot("Soldier");
+		Assert.False(Find("SenseBar0").activeSelf);
+		Assert.Equal(0f, Awareness);
+
+		Find("Second").transform.eulerAngles = new Vector3(0, 180, 0);
+		Host.Run(5);
+		Assert.Equal(1f, Awareness);
+		Host.Click(Find("PauseButton"));
+		HeadShot("Second");
+		Host.Click(Find("Resume"));
+		Assert.Equal(0f, Awareness);
+	}
+
+	[Fact]
 	public void J24_Officer_RecognisesThePlayerInOfficersUniform()
 	{
 		Level(() =>
@@ -174,28 +194,21 @@ public class EnemyTests : GameTest
 			flash.gameObject.AddComponent<PlayerWasHitScreen>().TransformToKick = Find("CameraParent").transform;
 		});
 		Random.InitState(1);
-		var soldier = Find("Soldier");
-		var animator = soldier.GetComponent<Animator>();
-		animator.SetState(1, "BulletHit.Empty", null, 0);
-		animator.SetState(0, "Base Layer.Fire", "Fire", 0);
-		soldier.GetComponent<EnamyBeAgresive>().GoAgresiveImidietly();
+		int hits = 0;
+		Player.playerInfo.OnHealthChange += health => hits++;
+		Find("Soldier").GetComponent<EnamyBeAgresive>().GoAgresiveImidietly();
 		Host.Run(2);
 		Assert.True(Player.playerInfo.Health < 60);
+		Assert.True(Find("PlayerHealth").GetComponent<UISlider>().value < 1);
 		Assert.True(Find("HitFlash").GetComponent<MeshRenderer>().enabled);
-
-		Player.playerInfo.isPlayerImmortal = true;
-		Host.Run(15);
-		Assert.True(animator.IsTriggerSet("Reload"));
-		Player.playerInfo.isPlayerImmortal = false;
+		Host.Run(14);
+		Assert.True(hits > new GunData().BulletsInClip);
+		Assert.True(Find("RestartWindowDead").activeSelf);
 
 		Singles.Player.position = new Vector3(0, 0, 9);
 		Host.Run(0.4f);
-		Assert.True(animator.IsTriggerSet("MileAttack"));
 		float before = Player.playerInfo.Health;
-		animator.SetState(0, "Base Layer.MileAttack", "MileAttack", 0.6f);
-		Host.Step();
-		Assert.Equal(before - Find("Barrel").GetComponent<GunBarrel>().MileHarm, Player.playerInfo.Health);
-		Host.Step();
+		Host.Run(0.7f);
 		Assert.Equal(before - Find("Barrel").GetComponent<GunBarrel>().MileHarm, Player.playerInfo.Health);
 	}
 
@@ -255,6 +268,14 @@ public class EnemyDeathAndMovementTests : GameTest
 		Assert.False(Find("Witness").GetComponent<EnamyShooter>().enabled);
 		Host.Run(3);
 		Assert.True(Find("Witness").GetComponent<EnamyShooter>().enabled);
+
+		var log = new System.Collections.Generic.List<string>();
+		Debug.logged += log.Add;
+		HeadShot("Witness");
+		Host.Run(2);
+		Debug.logged -= log.Add;
+		Assert.Empty(MissionManager.Soldiers);
+		Assert.DoesNotContain(log, line => line.StartsWith("Exception"));
 	}
 
 	[Fact]

@@ -38,4 +38,14 @@ public abstract class GameTest : IDisposable
 	}
 
 	protected static GameObject Find(string name) { return Host.Find(name); }
+
+	// A shot in the soldier's head, as the player's gun deals it, and two frames.
+	protected static void HeadShot(string soldier)
+	{
+		var victim = Find(soldier).GetComponent<EnamySoldier>();
+		var hit = new RaycastHit { collider = Obj<BoxCollider>("Head", victim.gameObject), point = victim.transform.position };
+		hit.collider.tag = "EnamyHead";
+		victim.HitByBullet(ref hit, Vector3.forward, 10);
+		Host.Frames(2);
+	}
 }
