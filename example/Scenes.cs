@@ -374,6 +374,7 @@ public static class Scenes
 		gunBox.enabled = false;
 		var pickup = gun.AddComponent<CollectibleWeapon>();
 		pickup.gun = Guns.Mp40;
+		pickup.CommName = "Take Mp40";
 		pickup.enabled = false;
 		var ammo = gun.AddComponent<CollectableAmmo>();
 		ammo.ammoType = AmmoType.ammo9mm;
@@ -416,7 +417,7 @@ public static class Scenes
 
 		var commands = Obj<ActionCommand>("ActionCommand", hud);
 		commands.CommLabelsContainer = Obj("Commands", commands.gameObject);
-		for (int i = 0; i < 4; i++) Obj<UILabel>("Command" + i, commands.CommLabelsContainer);
+		for (int i = 0; i < 6; i++) Obj<UILabel>("Command" + i, commands.CommLabelsContainer);
 		commands.Window = Obj("CommandWindow", commands.gameObject);
 		commands.zone = Obj<UITouchZone>("CommandZone", hud);
 		commands.look = player.GetComponent<TouchLook>();
@@ -427,7 +428,8 @@ public static class Scenes
 		var m0 = mission.AddComponent<Mission_0>();
 		Set(m0, "pointerEnd", end.transform);
 		var objectives = new MissionObjective[5];
-		for (int i = 0; i < 5; i++) objectives[i] = new MissionObjective { isVisible = i != 2, color = Color.white };
+		// The "no alarm" objective holds until an alarm ends the mission.
+		for (int i = 0; i < 5; i++) objectives[i] = new MissionObjective { isVisible = i != 2, isComplete = i == 3, color = Color.white };
 		Set(m0, "missionObjectives", objectives);
 		var holster = Host.Find("Holster");
 		Set(m0, "minfo", new MissionBase.MInfo

@@ -18,7 +18,7 @@ public class Action_Ammo : MonoBehaviour, IAction {
             }
         }
 
-        ActiveWeapon = Mathf.Clamp(ActiveWeapon, 0, PlayerClass.weaponSlots.Count);
+        ActiveWeapon = Mathf.Clamp(ActiveWeapon, 0, PlayerClass.weaponSlots.Count - 1);
         PlayerClass.ActiveWeapon = ActiveWeapon;
         WeaponHolster.UpdateHolster();
         PlayerClass.ammo792mm = ammo792mm;

@@ -54,6 +54,7 @@ public class CheckpointUnlockerO : MonoBehaviour
         else
         {
             instance.root.SetActive(true);
+            instance.ErrorWindow();
         }
     }
 

@@ -113,7 +113,7 @@ public class MissionBase : MonoBehaviour
 				PlayerClass.weaponSlots.Add(minfo.weaponSlots[i]);
 			}
 		}
-		minfo.ActiveWeapon = Mathf.Clamp(minfo.ActiveWeapon, 0, PlayerClass.weaponSlots.Count);
+		minfo.ActiveWeapon = Mathf.Clamp(minfo.ActiveWeapon, 0, PlayerClass.weaponSlots.Count - 1);
 		PlayerClass.ActiveWeapon = minfo.ActiveWeapon;
 		WeaponHolster.UpdateHolster();
 		PlayerClass.ammo792mm = minfo.ammo792mm;

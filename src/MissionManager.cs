@@ -40,6 +40,8 @@ public class MissionManager : MonoBehaviour {
 		instance = this;
 		Soldiers.Clear();
 		PlayerClass.weaponSlots.Clear();
+		CollectableCheckPoint.HigestRatifyCheckPoint = 0;
+		MySettings.inCover = false;
 		string level = SceneManager.GetActiveScene().name;
 		if (checkPointLevel != level) {
 			checkPointLevel = level;

@@ -127,6 +127,11 @@ public class ControlTests : GameTest
 		Assert.True(Find("FireButton").activeSelf);
 		Assert.Equal(new Vector2(80, 80), Player.playerComponents.look.XMinAndMax);
 		Assert.Equal(Vector2.zero, Player.playerComponents.look.YMinAndMax);
+		Host.Click(button);
+		Host.Run(1);
+		Assert.True(MySettings.inCover);
+		LoadLevel();
+		Assert.False(MySettings.inCover);
 	}
 
 	[Fact]

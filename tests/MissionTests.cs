@@ -9,7 +9,13 @@ public class MissionTests : GameTest
 	public void J12_MissionRun_InitBriefingCompletionFailAndDeath()
 	{
 		MySettings.MissionsFinished = -1;
-		LoadLevel(() => Find("Mission").transform.position = new Vector3(0, 0, -8));
+		LoadLevel(() =>
+		{
+			Find("Mission").transform.position = new Vector3(0, 0, -8);
+			var minfo = Host.GetField<MissionBase.MInfo>(Find("Mission").GetComponent<Mission_0>(), "minfo");
+			minfo.weaponSlots = new[] { minfo.weaponSlots[0], null, minfo.weaponSlots[1] };
+			minfo.ActiveWeapon = 2;
+		});
 
 		Assert.Equal(2, PlayerClass.weaponSlots.Count);
 		Assert.Equal(Guns.luger, PlayerClass.weaponSlots[PlayerClass.ActiveWeapon].GetGun());
@@ -24,9 +30,7 @@ public class MissionTests : GameTest
 
 		Host.Click(Find("Continue"));
 		Mission.GotUniform(true);
-		Mission.SendMessage("OnDeath");
-		Mission.Objectives[3].isComplete = true;
-		Host.Step();
+		HeadShot("Soldier");
 		Assert.False(Find("NextMissionWindow").activeSelf);
 		Singles.Player.position = new Vector3(0, 0, 19);
 		Host.Frames(2);
@@ -99,16 +103,21 @@ public class MissionTests : GameTest
 	[Fact]
 	public void J14_Checkpoints_GlowWhenRatifiedAndReplayTheirActionsAfterUnlock()
 	{
-		CollectableCheckPoint.HigestRatifyCheckPoint = 0;
 		GameObject condition = null;
+		int number = 2;
 		System.Action build = () =>
 		{
 			condition = Obj("Condition", null, false);
 			var unlocker = Obj<CheckpointUnlockerO>("CheckpointUnlocker");
-			Host.SetField(unlocker, "root", Obj("UnlockerRoot", unlocker.gameObject));
+			var root = Obj("UnlockerRoot", unlocker.gameObject);
+			Host.SetField(unlocker, "root", root);
+			Host.SetField(unlocker, "errorWindow", Obj("ErrorWindow", root, false));
+			Host.SetField(unlocker, "wheel", Obj("Wheel", root).transform);
+			foreach (string label in new[] { "errorLabel", "errorLabel2", "youCan" })
+				Host.SetField(unlocker, label, Obj<UILabel>(label, root));
 			Host.SetField(unlocker, "unlockAnim", Obj("CheckpointUnlocked", null, false));
 			var point = Obj<CollectableCheckPoint>("Checkpoint");
-			point.Number = 1;
+			point.Number = number;
 			point.transform.position = new Vector3(0, 0, -1);
 			point.gameObject.AddComponent<AudioSource>();
 			Obj<ParticleSystem>("Glow", point.gameObject).main.loop.Equals(false);
@@ -119,8 +128,8 @@ public class MissionTests : GameTest
 			var ammo = Obj<Action_Ammo>("Ammo", actions);
 			ammo.ammoParabellum = 40;
 			var holster = Find("Holster").transform;
-			ammo.weaponSlots = new[] { holster.Find("EmptyHand").GetComponent<Weapon>(), holster.Find("Mp40").GetComponent<Weapon>() };
-			ammo.ActiveWeapon = 1;
+			ammo.weaponSlots = new[] { holster.Find("EmptyHand").GetComponent<Weapon>(), null, holster.Find("Mp40").GetComponent<Weapon>() };
+			ammo.ActiveWeapon = 2;
 			var done = Obj<Action_ObjectivesDone>("Objectives", actions);
 			Host.SetField(done, "mission", Find("Mission"));
 			Host.SetField(done, "isComplete", new[] { true, false, false, false, false });
@@ -128,6 +137,12 @@ public class MissionTests : GameTest
 			Host.SetField(done, "color", new Color[5]);
 			Host.GetField<MissionBase.MInfo>(Find("Mission").GetComponent<Mission_0>(), "minfo").checkpoints = new[] { actions };
 		};
+		LoadLevel(build);
+		Host.Click(Find("Continue"));
+		condition.SetActive(true);
+		Host.Run(0.5f);
+		Assert.True(Find("Glow").GetComponent<ParticleSystem>().isPlaying);
+		number = 1;
 		LoadLevel(build);
 		Host.Click(Find("Continue"));
 		var checkpoint = Find("Checkpoint").GetComponent<CollectableCheckPoint>();
@@ -141,6 +156,9 @@ public class MissionTests : GameTest
 		Assert.True(checkpoint.IsValid());
 		checkpoint.Command();
 		Assert.True(Find("UnlockerRoot").activeSelf);
+		Assert.True(Find("ErrorWindow").activeSelf);
+		Assert.Equal(TextsAndMessages.YouCanUnlockCheckpoint, Find("youCan").GetComponent<UILabel>().text);
+		Assert.Equal(TextsAndMessages.CheckConnectivity, Find("errorLabel2").GetComponent<UILabel>().text);
 		Assert.Equal(0, MissionManager.lastCheckPoint);
 
 		Find("UnlockerRoot").SetActive(false);

@@ -20,12 +20,12 @@ public class PlayerTests : GameTest
 
 		Near(new Vector3(0, 0, -2.5f));
 		Assert.True(zone.activeSelf);
-		Assert.Equal(TextsAndMessages.TakeAmmo + TextsAndMessages.AmmoParab, Find("Command2").GetComponent<UILabel>().text);
+		Assert.Equal(TextsAndMessages.TakeAmmo + TextsAndMessages.AmmoParab, Find("Command4").GetComponent<UILabel>().text);
 
 		Host.Press(zone, true);
 		Host.Drag(zone, new Vector2(0, -60));
 		Host.Step();
-		Assert.Equal(new Color(1, 1, 0), Find("Command2").GetComponent<UILabel>().color);
+		Assert.Equal(new Color(1, 1, 0), Find("Command4").GetComponent<UILabel>().color);
 		Host.Press(zone, false);
 		Host.Step();
 		Assert.Equal(24, PlayerClass.ammoParabellum);
@@ -35,10 +35,18 @@ public class PlayerTests : GameTest
 		health.transform.position = new Vector3(0, 0, 5);
 		Player.playerInfo.Health = 10;
 		Near(new Vector3(0, 0, 5));
-		Assert.True(Find("Command2").activeSelf);
+		Assert.True(Find("Command4").activeSelf);
 		Near(new Vector3(0, 0, 20));
-		Assert.False(Find("Command2").activeSelf);
+		Assert.False(Find("Command4").activeSelf);
 		Assert.False(zone.activeSelf);
+
+		LoadLevel(() => Find("AmmoBox").transform.position = new Vector3(0.5f, 0, 9));
+		Host.Click(Find("Continue"));
+		HeadShot("Soldier");
+		Near(new Vector3(0, 0, 9));
+		var shown = System.Array.FindAll(Find("Commands").GetComponentsInChildren<UILabel>(), label => label.gameObject.activeSelf);
+		Assert.Equal(5, shown.Length);
+		Assert.Contains(shown, label => label.text == "Take Mp40");
 	}
 
 	[Fact]
