@@ -30,10 +30,11 @@ public class EnamyBeAgresive : MonoBehaviour {
 	}
 
 	void Update() {
+		if (IsDead)
+			return;
+
 		bool disguised = Player.playerInfo.isWermaht || Player.playerInfo.isOfficer;
-		if (IsDead) {
-			enabled = false;
-		} else if (ai.seePlayer && !disguised) {
+		if (ai.seePlayer && !disguised) {
 			if (!ai.IamTarget) {
 				ai.IamTarget = true;
 				PlayerTargetingTime = Time.time;

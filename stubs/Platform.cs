@@ -260,7 +260,7 @@ namespace UnityEngine.SceneManagement
 			if (pending == null) return;
 			string name = pending;
 			pending = null;
-			if (!builders.ContainsKey(name))
+			if (!builders.TryGetValue(name, out Action build))
 			{
 				Debug.LogError("Scene '" + name + "' couldn't be loaded because it has not been added to the build settings");
 				return;
@@ -269,7 +269,7 @@ namespace UnityEngine.SceneManagement
 			loading.Clear();
 			active = new Scene { name = name };
 			sceneLoaded?.Invoke(name);
-			if (builders.TryGetValue(name, out Action build)) build();
+			build();
 		}
 	}
 }

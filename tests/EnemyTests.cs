@@ -116,9 +116,7 @@ public class EnemyTests : GameTest
 		Player.playerInfo.isPlayerImmortal = true;
 		Host.Run(2);
 		Assert.True(Awareness > 0.3f);
-		hit.collider.tag = "EnamyHead";
-		victim.HitByBullet(ref hit, Vector3.forward, 10);
-		Host.Frames(2);
+		HeadShot("Soldier");
 		Assert.Equal(0f, Awareness);
 	}
 
