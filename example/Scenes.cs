@@ -188,7 +188,7 @@ public static class Scenes
 	}
 
 	// The player rig: the body that moves and turns, the chest and head that pitch, the camera
-	// with the weapon holster, and the HUD with its touch zones.
+	// with the hit flash and the weapon holster, and the HUD with its touch zones.
 	public static Player PlayerRig(Vector3 position)
 	{
 		var rig = Obj("Player");
@@ -204,6 +204,9 @@ public static class Scenes
 		head.transform.localPosition = new Vector3(0, 1.7f, 0);
 		var cameraParent = Obj("CameraParent", head);
 		var fpsCamera = Obj<Camera>("MainCamera", cameraParent);
+		var flash = Obj<MeshRenderer>("HitFlash", fpsCamera.gameObject);
+		flash.enabled = false;
+		flash.gameObject.AddComponent<PlayerWasHitScreen>().TransformToKick = cameraParent.transform;
 		fpsCamera.tag = "MainCamera";
 		var weaponCamera = Obj<Camera>("WeaponCamera", fpsCamera.gameObject);
 		var tracer = Obj("HeadTracer", fpsCamera.gameObject);
@@ -267,8 +270,10 @@ public static class Scenes
 		message.Text = Obj<UILabel>("Text", message.gameObject);
 		message.Buton = Obj<UILabel>("ButtonLabel", message.gameObject);
 		message.ButtonClick = Obj<MessageOK>("MessageOk", message.gameObject);
-		Set(menus, "restartWindow", Obj("RestartWindow", ui, false));
-		Set(menus, "restartWindowDead", Obj("RestartWindowDead", ui, false));
+		var restart = Obj("RestartWindow", ui, false);
+		var restartDead = Obj("RestartWindowDead", ui, false);
+		Set(menus, "restartWindow", restart);
+		Set(menus, "restartWindowDead", restartDead);
 		var next = Obj("NextMissionWindow", ui, false);
 		var finished = next.AddComponent<LevelIsFinished>();
 		var mainMenu = Obj<MissionEndMainMenu>("MainMenuButton", next);
@@ -277,8 +282,18 @@ public static class Scenes
 		nextMission.openMissionSelect = true;
 		Set(finished, "nextMission", Obj<UILabel>("NextMissionLabel", nextMission.gameObject));
 		Set(menus, "nextMissionWindow", next);
-		foreach (string label in new[] { "label_restartMission1", "label_mainMenu1", "label_exit1", "label_restartMission2",
-			"label_mainMenu2", "label_continue", "label_options", "label_continue2" })
+		// Restart Mission loads the level again through the loading screen, Main Menu the menu, Exit quits.
+		string[] buttons = { "RestartMission1", "MainMenu1", "Exit1", "RestartMission2", "MainMenu2" };
+		string[] labels = { "label_restartMission1", "label_mainMenu1", "label_exit1", "label_restartMission2", "label_mainMenu2" };
+		for (int i = 0; i < buttons.Length; i++)
+		{
+			var button = Obj(buttons[i], i < 3 ? restart : restartDead);
+			if (buttons[i].StartsWith("Restart")) button.AddComponent<LoadSelected>();
+			else if (buttons[i].StartsWith("MainMenu")) button.AddComponent<MissionEndMainMenu>();
+			else EventDelegate.Add(button.AddComponent<UIButton>().onClick, button.AddComponent<QuitYes>().QuitApp);
+			Set(menus, labels[i], Obj<UILabel>(labels[i], button));
+		}
+		foreach (string label in new[] { "label_continue", "label_options", "label_continue2" })
 			Set(menus, label, Obj<UILabel>(label, ui));
 
 		var pause = Obj<ButtonSettings>("PauseButton", hud);

@@ -185,12 +185,7 @@ public class EnemyTests : GameTest
 	[Fact]
 	public void J26_EnemyFire_BurstsHurtThePlayerFlashTheScreenReloadAndMelee()
 	{
-		Level(() =>
-		{
-			var flash = Obj<MeshRenderer>("HitFlash");
-			flash.enabled = false;
-			flash.gameObject.AddComponent<PlayerWasHitScreen>().TransformToKick = Find("CameraParent").transform;
-		});
+		Level();
 		Random.InitState(1);
 		int hits = 0;
 		Player.playerInfo.OnHealthChange += health => hits++;

@@ -28,11 +28,12 @@ public abstract class GameTest : IDisposable
 		if (File.Exists(Host.PrefsPath)) File.Delete(Host.PrefsPath);
 	}
 
-	// scene0 of the start, with what the test adds, loaded and one frame run.
+	// scene0 of the start, with what the test adds, loaded as the level to load and one frame run.
 	protected static void LoadLevel(Action extra = null)
 	{
 		Scenes.Register();
 		Host.RegisterScene("scene0", () => { Scenes.Scene0(); extra?.Invoke(); });
+		MySettings.LevelToLoad = "scene0";
 		Host.LoadScene("scene0");
 		Host.Step();
 	}

@@ -54,6 +54,11 @@ public class MissionTests : GameTest
 		LoadLevel();
 		Player.playerInfo.Health = 0;
 		Assert.True(Find("RestartWindowDead").activeSelf);
+		Host.Click(Find("RestartMission2"));
+		Host.Frames(12);
+		Assert.Equal("scene0", UnityEngine.SceneManagement.SceneManager.GetActiveScene().name);
+		Assert.True(Player.playerInfo.Health > 0);
+		Assert.False(Find("RestartWindowDead").activeSelf);
 	}
 
 	[Fact]

@@ -168,6 +168,7 @@ public class PlayerTests : GameTest
 			var walk = Find("RunIcon").AddComponent<WalkRunSneak>();
 			walk.bober = Obj<PlayerBob>("Bob", Find("Head"));
 			walk.sway = Obj<WeaponLookSway>("Sway", Find("Holster"));
+			Find("Soldier").SetActive(false);
 		});
 		Host.Click(Find("Continue"));
 		Host.Run(0.5f);
