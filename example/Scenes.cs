@@ -283,16 +283,14 @@ public static class Scenes
 		Set(finished, "nextMission", Obj<UILabel>("NextMissionLabel", nextMission.gameObject));
 		Set(menus, "nextMissionWindow", next);
 		// Restart Mission loads the level again through the loading screen, Main Menu the menu, Exit quits.
-		string[] buttons = { "RestartMission1", "MainMenu1", "Exit1", "RestartMission2", "MainMenu2" };
-		string[] labels = { "label_restartMission1", "label_mainMenu1", "label_exit1", "label_restartMission2", "label_mainMenu2" };
-		for (int i = 0; i < buttons.Length; i++)
-		{
-			var button = Obj(buttons[i], i < 3 ? restart : restartDead);
-			if (buttons[i].StartsWith("Restart")) button.AddComponent<LoadSelected>();
-			else if (buttons[i].StartsWith("MainMenu")) button.AddComponent<MissionEndMainMenu>();
-			else EventDelegate.Add(button.AddComponent<UIButton>().onClick, button.AddComponent<QuitYes>().QuitApp);
-			Set(menus, labels[i], Obj<UILabel>(labels[i], button));
-		}
+		void Label(Component button, string label) { Set(menus, label, Obj<UILabel>(label, button.gameObject)); }
+		Label(Obj<LoadSelected>("RestartMission1", restart), "label_restartMission1");
+		Label(Obj<MissionEndMainMenu>("MainMenu1", restart), "label_mainMenu1");
+		var exit = Obj<QuitYes>("Exit1", restart);
+		EventDelegate.Add(exit.gameObject.AddComponent<UIButton>().onClick, exit.QuitApp);
+		Label(exit, "label_exit1");
+		Label(Obj<LoadSelected>("RestartMission2", restartDead), "label_restartMission2");
+		Label(Obj<MissionEndMainMenu>("MainMenu2", restartDead), "label_mainMenu2");
 		foreach (string label in new[] { "label_continue", "label_options", "label_continue2" })
 			Set(menus, label, Obj<UILabel>(label, ui));
 
