@@ -21,6 +21,7 @@ public class AlarmTrigger : MonoBehaviour {
 
 		if (!turnAlarm) {
 			if (Player.playerInfo.gunFired > 0 || Player.playerInfo.isPlayerShooting > 0) {
+				changeMiusic = true;
 				Alarm ();
 			}
 		}

@@ -52,6 +52,9 @@ void Update(){
 			case 8:
 				gameObject.SetActive(false);
 				break;
+			default:
+				action++;
+				break;
 		}
 	}
 }

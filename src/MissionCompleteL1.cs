@@ -129,7 +129,7 @@ public class MissionCompleteL1 : MonoBehaviour, IMission
                 PlayerClass.weaponSlots.Add(weaponSlots[i]);
             }
         }
-        ActiveWeapon = Mathf.Clamp(ActiveWeapon, 0, PlayerClass.weaponSlots.Count);
+        ActiveWeapon = Mathf.Clamp(ActiveWeapon, 0, PlayerClass.weaponSlots.Count - 1);
         PlayerClass.ActiveWeapon = ActiveWeapon;
         WeaponHolster.UpdateHolster();
         PlayerClass.ammo792mm = ammo792mm;

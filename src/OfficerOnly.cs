@@ -39,6 +39,8 @@ public class OfficerOnly : MonoBehaviour
 		{
 			Clean();
 			sceneStarted = false;
+			CutAction = 0;
+			CancelInvoke();
 		}
 
 		if(AlarmTrigger.IsAlarmOn || Player.playerInfo.isOfficer)

@@ -76,6 +76,7 @@ public class PlayAfretStart : MonoBehaviour
                     if (!SwitchToCombat())
                     {
                         SwitchAction += 1;
+                        clock = 5;
                        
                     }
 

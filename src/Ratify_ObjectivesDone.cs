@@ -26,7 +26,7 @@ public class Ratify_ObjectivesDone : MonoBehaviour, IRatify {
             }
         }
 
-        for (int j = 0; j < isComplete.Length; j++) {
+        for (int j = 0; j < isVisible.Length; j++) {
             if (isVisible[j]) {
                 if (!missionObjectives[j].isVisible) {
                     return false;

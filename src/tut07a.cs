@@ -66,6 +66,8 @@ public class tut07a : MonoBehaviour
 		case 9:
 			if (DisPointer()) {
 				HaveKey ();
+			} else if (DisPointer2 ()) {
+				this.once = false;
 			}
 			break;
 		case 10:

@@ -89,6 +89,15 @@ public class EnemyTests : GameTest
 		Assert.Equal(0f, Awareness);
 		Assert.True(Find("StealthMusic").GetComponent<AudioSource>().isPlaying);
 		Assert.False(Find("CombatMusic").GetComponent<AudioSource>().isPlaying);
+
+		// Seen again until combat fades in, then hidden before the fade ends: the calm five seconds
+		// count from the end of the fade.
+		wall.transform.position = new Vector3(0, 1.5f, 70);
+		for (int i = 0; i < 1200 && !Find("CombatMusic").GetComponent<AudioSource>().isPlaying; i++)
+			Host.Step();
+		wall.transform.position = new Vector3(0, 1.5f, 7);
+		Host.Run(3);
+		Assert.False(Find("StealthMusic").GetComponent<AudioSource>().isPlaying);
 	}
 
 	[Fact]

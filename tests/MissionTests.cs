@@ -127,6 +127,10 @@ public class MissionTests : GameTest
 			point.gameObject.AddComponent<AudioSource>();
 			Obj<ParticleSystem>("Glow", point.gameObject).main.loop.Equals(false);
 			Host.SetField(Obj<Ratify_GoIsActive>("Ratify", point.gameObject), "MustBeActive", new[] { condition });
+			var objectives = Obj<Ratify_ObjectivesDone>("RatifyObjectives", point.gameObject);
+			Host.SetField(objectives, "mission", Find("Mission"));
+			Host.SetField(objectives, "isComplete", new[] { false, false, false, true });
+			Host.SetField(objectives, "isVisible", new[] { true });
 
 			var actions = Obj("Checkpoint0");
 			Obj<Action_Teleport>("Teleport", actions).transform.position = new Vector3(5, 0, 5);

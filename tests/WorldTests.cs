@@ -234,6 +234,22 @@ public class WorldTests : GameTest
 		Player.BackFromCutScene();
 		Assert.True(Find("Player").activeSelf);
 		Assert.True(Player.IsHudON());
+
+		// An entry cut scene with no loading screen holds the player out for its steps, then
+		// gives him back and ends.
+		LoadLevel(() =>
+		{
+			var enter = Obj<CutSceneEnter>("CutSceneEnter");
+			Obj<CutSceneL2Start>("EnterScene", enter.gameObject).forceShow = new CulingSys2[0];
+			enter.WeaponCamera = Find("WeaponCamera");
+			enter.Hud = Find("HUD");
+			enter.Player = Find("Player");
+		});
+		Assert.False(Find("Player").activeSelf);
+		Host.Frames(5);
+		Assert.True(Find("Player").activeSelf);
+		Assert.Same(Find("CameraParent").transform, Singles.MainCamera.parent);
+		Assert.False(Find("CutSceneEnter").activeSelf);
 	}
 
 	[Fact]
