@@ -328,6 +328,7 @@ public class EnamyPatrol : MonoBehaviour {
 			{
 				if(patrolData[patrolindex].x > 0) {
 					patrolAction = 2;
+					actionStarted = false;
 					actionClock = Time.time + patrolData[patrolindex].x;
 				}
 				else
@@ -352,10 +353,11 @@ public class EnamyPatrol : MonoBehaviour {
 			break;
 
 		case 4:
-			dir = lastPatrolPoint - trans.position; 
+			dir = patrolPoints[patrolindex] - trans.position; 
 			dir.y = 0;
 			if(dir.sqrMagnitude<0.0625f)
 			{
+				patrolAction = 0;
 				if(patrolData[patrolindex].x!=0 && !actionStarted) {
 					patrolAction = 1;
 					actionStarted = true;

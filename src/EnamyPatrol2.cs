@@ -438,10 +438,11 @@ public class EnamyPatrol2 : MonoBehaviour {
 			break;
 
 		case 4:
-			dir = lastPatrolPoint - trans.position; 
+			dir = patrolPoints[patrolindex] - trans.position; 
 			dir.y = 0;
 			if(dir.sqrMagnitude<0.0625f)
 			{
+				patrolAction = 0;
 				if(patrolData[patrolindex]!=null && !actionStarted)
 				{
 					if(patrolData[patrolindex].destinationAction != null)

@@ -72,6 +72,11 @@ public class EnamyPatrolGuard : MonoBehaviour {
 	{
 		animControler.SetTrigger(patrolTrigerHash);
 	}
+	void OnDestroy()
+	{
+		Captain.OnCaptainStartMove -= OnCaptainStartMove;
+		Captain.OnCaptainStopMove	-= OnCaptainStopMove;
+	}
 	void Start () 
 	{
 		animControler.SetInteger(stateHash,(int)IdleAction);

@@ -82,7 +82,10 @@ public class EnamyShooter : MonoBehaviour {
 		if (!ai.isAlive) return;
 		if (MileAttack()) return;
 		if (!targetSpot && ai.seePlayer)
-			Invoke("TargetSpot",reflex.TargetSpotReflex);
+		{
+			if (!IsInvoking("TargetSpot"))
+				Invoke("TargetSpot",reflex.TargetSpotReflex);
+		}
 		else
 			RotateYToPoint(Singles.Player.position);
 		if (targetSpot)
@@ -197,12 +200,12 @@ public class EnamyShooter : MonoBehaviour {
 	private void Reload()
 	{
 		
-		if (reloading && !IsReloading())
+		if (reloading && !IsReloading() && !animControler.IsInTransition(0))
 		{
 			bullets = gunData.BulletsInClip;
 			reloading = false;
 		}
-		else
+		else if (!reloading)
 		{
 			reloading = true;
 			animControler.SetTrigger(reloadHash);

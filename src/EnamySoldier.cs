@@ -66,7 +66,7 @@ public class EnamySoldier : MonoBehaviour {
 
 	void Update () 
 	{
-		if (!dead && Health < 0)
+		if (!dead && Health <= 0)
 		{
 			Kill();
 		}

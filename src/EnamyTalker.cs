@@ -17,7 +17,7 @@ public class EnamyTalker : MonoBehaviour {
 	{
 		if (shooter && !shooter.enabled)
 			return;
-		if (!first && ai.seePlayer	&& Random.Range(1,2)>1)
+		if (!first && ai.seePlayer	&& Random.Range(1,3)>1)
 			Talk();
 		if (spoke && !ai.seePlayer)
 			spoke = false;

@@ -56,6 +56,7 @@ public class EnamyWallCover : MonoBehaviour {
         if(!once && ai.lastDistanceToTargetSqr < MinDistanseSqr) {
             action = 9;
             once = true;
+            CancelInvoke();
         }
 		switch(action) {
             case 0: //Invoke PeekCorner

@@ -21,7 +21,7 @@ public class GruberTalker : MonoBehaviour {
         }
         if(!first) {
             if (ai.seePlayer) {
-                if (Random.Range(1, 2) > 1) {
+                if (Random.Range(1, 3) > 1) {
                     Talk();
                 }
             }

@@ -16,7 +16,7 @@ public class OpenDoorEnamySoldier : MonoBehaviour {
 
 	void OnTriggerStay(Collider other) 
 	{
-		if (other.tag == "EnamySoldier" && !door.doorOpened) {
+		if (other.tag == "EnamySoldier" && !door.doorOpened && !door.DoorLocked) {
 			door.Command ();
 		}
 	}

@@ -87,7 +87,7 @@ public class PoseDoll : MonoBehaviour
                 soldiers[index].BodyFound();
 
             index++;
-            timer = Time.time + 1 / MissionManager.Soldiers.Count;
+            timer = Time.time + 1f / MissionManager.Soldiers.Count;
         }
 
         if (AlarmTrigger.IsAlarmOn && clock < Time.time && !currentSkinn.isVisible && !dontDestroy)

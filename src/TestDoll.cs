@@ -44,7 +44,7 @@ public class TestDoll : MonoBehaviour
 		{
 			// Uses the last two positions from StoreVelosity and the deltaTime stored with the
 			// latest one; it needs two earlier StoreVelosity calls.
-			rigi.velocity = Vector3.Normalize(_position - lastPosition) / time;
+			rigi.velocity = (_position - lastPosition) / time;
 		}
 	}
 

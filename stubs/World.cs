@@ -145,6 +145,10 @@ namespace UnityEngine
 		{
 			invokes.RemoveAll(i => i.target == target && (method == null || i.method == method));
 		}
+		public static bool IsInvoking(MonoBehaviour target, string method)
+		{
+			return invokes.Exists(i => i.target == target && i.method == method);
+		}
 
 		public static Coroutine StartCoroutine(MonoBehaviour owner, IEnumerator routine)
 		{

@@ -273,7 +273,11 @@ public class EnemyDeathAndMovementTests : GameTest
 
 		var log = new System.Collections.Generic.List<string>();
 		Debug.logged += log.Add;
-		HeadShot("Witness");
+		// A body shot that takes exactly his health kills him too.
+		var witness = Find("Witness").GetComponent<EnamySoldier>();
+		hit.collider = Obj<BoxCollider>("WitnessBody", witness.gameObject);
+		hit.collider.tag = "EnamySoldier";
+		witness.HitByBullet(ref hit, Vector3.forward, (int)witness.Health);
 		Host.Run(2);
 		Debug.logged -= log.Add;
 		Assert.Empty(MissionManager.Soldiers);
@@ -337,6 +341,9 @@ public class EnemyDeathAndMovementTests : GameTest
 			wait.action = 5021;
 			var c = Obj("C", route.gameObject);
 			c.transform.position = new Vector3(25, 0, 5);
+			var waitAtC = c.AddComponent<PatrolData>();
+			waitAtC.time = 1;
+			waitAtC.action = 5022;
 			route.PatrolTransforms = new[] { a.transform, b.transform, c.transform };
 			soldier.AddComponent<CharacterController>();
 			patrol = soldier.AddComponent<EnamyPatrol>();
@@ -357,7 +364,7 @@ public class EnemyDeathAndMovementTests : GameTest
 		var animator = patrol.GetComponent<Animator>();
 		var runAnimator = runner.GetComponent<Animator>();
 		Assert.Equal(new Vector3(20, 0, 0), patrol.transform.position);
-		bool waited = false, reachedC = false, backAtA = false;
+		bool waited = false, waitedAtC = false, reachedC = false, backAtA = false;
 		for (int i = 0; i < 900 && !backAtA; i++)
 		{
 			Walk(animator, 5010);
@@ -370,10 +377,12 @@ public class EnemyDeathAndMovementTests : GameTest
 				waited = true;
 				Assert.Equal(5f, patrol.transform.position.z, 1);
 			}
+			waitedAtC |= animator.GetInteger("State") == 5022;
 			reachedC |= waited && patrol.transform.position.x > 24.5f;
 			backAtA = reachedC && patrol.transform.position.z < 0.5f;
 		}
 		Assert.True(waited);
+		Assert.True(waitedAtC);
 		Assert.True(reachedC);
 		Assert.True(backAtA);
 
@@ -386,6 +395,26 @@ public class EnemyDeathAndMovementTests : GameTest
 		Player.playerInfo.isPlayerMoveing = true;
 		Host.Run(8);
 		Assert.True(patrol.checkingMyBack);
+
+		// A player who comes close while the soldier in cover is about to peek sends him to his
+		// end post, and he turns aggressive there.
+		EnamyWallCover cover = null;
+		LoadLevel(() =>
+		{
+			Find("Soldier").GetComponent<EnamyBeAgresive>().enabled = false;
+			cover = Find("Soldier").AddComponent<EnamyWallCover>();
+			cover.endTeleport = Obj("CoverEnd").transform;
+			cover.endTeleport.position = new Vector3(3, 0, 12);
+			cover.AgresiveOnEnd = true;
+		});
+		Host.Click(Find("Continue"));
+		Singles.Player.position = new Vector3(0, 0, 7);
+		Host.Run(2.5f);
+		cover.GetComponent<Animator>().SetState(0, "Cover", "InCover", 0);
+		Host.Step();
+		Assert.True(cover.Ended);
+		Assert.Equal(new Vector3(3, 0, 12), cover.transform.position);
+		Assert.True(cover.GetComponent<EnamyShooter>().enabled);
 	}
 
 	[Fact]
@@ -433,5 +462,13 @@ public class EnemyDeathAndMovementTests : GameTest
 		Assert.InRange(captain.transform.position.z, 5.5f, 6.5f);
 		Assert.Equal(new Vector3(21, 0, 6), new Vector3(guard.transform.position.x, 0, guard.transform.position.z));
 		Assert.Equal((int)EnamyPatrol2.Idles.LookingAround1, guardAnimator.GetInteger("State"));
+
+		// A destroyed guard is no longer told when the captain moves on.
+		var log = new System.Collections.Generic.List<string>();
+		Debug.logged += log.Add;
+		Object.Destroy(guard.gameObject);
+		Host.Run(6);
+		Debug.logged -= log.Add;
+		Assert.DoesNotContain("OnCaptainStartMove: Guard", log);
 	}
 }

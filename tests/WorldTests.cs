@@ -64,6 +64,11 @@ public class WorldTests : GameTest
 		Host.Run(4);
 		Assert.False(door.doorOpened);
 		Assert.Equal(0f, Mathf.DeltaAngle(0, door.door.localEulerAngles.y), 1);
+		// A soldier staying at a locked door tells the player nothing.
+		door.DoorLocked = true;
+		Find("Message").GetComponent<UILabel>().text = "";
+		Host.Trigger(Find("SoldierDoorTrigger"), Find("Soldier"), "Stay");
+		Assert.Equal("", Message);
 
 		GameObject blocker = null, leaf2 = null, lockObject = null;
 		Animation doorAnimation = null;
