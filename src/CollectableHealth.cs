@@ -7,7 +7,7 @@ public class CollectableHealth : CollectableItem {
 public override void Command(){
 	
 
-	Player.playerInfo.Health = Mathf.Clamp( (float)Health, 0f, Player.playerInfo.MaxHealth);
+	Player.playerInfo.Health = Mathf.Clamp( Player.playerInfo.Health + Health, 0f, Player.playerInfo.MaxHealth);
 	gameObject.SetActive( false);
 
 }

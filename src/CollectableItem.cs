@@ -32,7 +32,7 @@ public abstract class CollectableItem : MonoBehaviour, ICommand {
 	public virtual void Awake(){
 		trans = transform;
 		rend = GetComponentInChildren<Renderer>();
-		if(rend){
+		if(!rend){
 			rend = GetComponentInParent<Renderer>();	
 		}
 	}

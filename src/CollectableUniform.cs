@@ -27,11 +27,11 @@ public override void Command(){
         if (uniform == Uniforms.Officer){
             Player.playerInfo.isWermaht = false;
             Player.playerInfo.isOfficer = true;           
-            Invoke("mess1", 1f);
             Player.playerInfo.OfficerUniformTime = Time.time;
             gameObject.SetActive(false);
 	        poseDoll.MakeNude();
 			Kill();
+            Invoke("mess1", 1f);
         }
 
         if (uniform == Uniforms.Wermaht){

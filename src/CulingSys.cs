@@ -33,7 +33,7 @@ private bool evereySecondTime;
 			if(box.transform.rotation != Quaternion.identity){
 				Debug.Log("Selratia: BoxCollider is rotaited: " + box.gameObject.name, this);
 			}
-			BoxTrigerCoord triger = new BoxTrigerCoord(box.transform.position, box.center, box.size);
+			BoxTrigerCoord triger = new BoxTrigerCoord(box.transform.position, Vector3.Scale(box.center, box.transform.lossyScale), Vector3.Scale(box.size, box.transform.lossyScale));
 			triggers.Add(triger);
 			box.enabled = false;
 		}

@@ -62,6 +62,8 @@ public class MessageLabel : MonoBehaviour
 		label.text = text;
 		label.color = col;
 		alfa = 1;
+		isActive = false;
+		instance.CancelInvoke("Activate");
 		Vector3 localPos = label.gameObject.transform.localPosition;
 		localPos.y = -10;
 		label.gameObject.transform.localPosition = localPos;

@@ -229,7 +229,7 @@ public class PickCornerAction : MonoBehaviour
 				temp.y =Mathf.MoveTowardsAngle(temp.y, data.StickPointRotation.eulerAngles.y, 600 * Time.deltaTime);
 				temp.z = 0;
 				Singles.MainCamera.parent.eulerAngles = temp;			
-				if (Mathf.Abs(temp.x) < 30)
+				if (Mathf.Abs(Mathf.DeltaAngle(0, temp.x)) < 30)
 				{
 					Singles.MainCamera.parent.position = Vector3.MoveTowards(Singles.MainCamera.parent.position, data.StickPointPosition, 1 * Time.deltaTime);
 				}

@@ -84,7 +84,7 @@ public class Player : MonoBehaviour
 
         while (neckMoveing)
         {
-            pComponents.chestTrans.localPosition = Vector3.MoveTowards(pComponents.chestTrans.localPosition, position, Time.fixedDeltaTime*1f);
+            pComponents.chestTrans.localPosition = Vector3.MoveTowards(pComponents.chestTrans.localPosition, position, Time.deltaTime*1f);
             if (pComponents.chestTrans.localPosition == position) 
             {
                 neckMoveing = false;

@@ -312,7 +312,7 @@ public class PlayerCover : MonoBehaviour
         vec.y = Mathf.MoveTowards(vec.y, offset, 2f * Time.deltaTime);
         Player.playerComponents.chestTrans.localPosition = vec;
 
-        if (Mathf.Abs(Mathf.Abs(vec.y) - Mathf.Abs(offset)) < 0.01f)
+        if (Mathf.Abs(vec.y - offset) < 0.01f)
         {
             vec.y = offset;
             Player.playerComponents.chestTrans.localPosition = vec;

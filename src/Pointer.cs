@@ -40,7 +40,7 @@ public class Pointer : MonoBehaviour
         }
         if (DeactivateThis)
         {
-            if (!Follow.activeInHierarchy)
+            if (Follow != null && !Follow.activeInHierarchy)
             {
                 gameObject.SetActive(false);
             }

@@ -4,7 +4,7 @@ public class SenseProgresBar : MonoBehaviour {
 
     private MeshFilter mFilter;
     private static float  oldX = 0.5f, newX;
-    private float Value;
+    private float Value = -1;
     private Vector3[] verts;
     private Vector2[] uvs;
     public float sortingDistance = 10000;

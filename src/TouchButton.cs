@@ -181,6 +181,7 @@ public class TouchButton : MonoBehaviour {
 	void Click()
 	{
 		ButtonPresed = true;
+		ButtonTaped = false;
 		PresedLastFrame = true;
 
 		if(PlaySound)

@@ -100,7 +100,7 @@ public class WalkRunSneak : MonoBehaviour {
 
 	void SneakData()
 	{
-		RunWalk = 0;
+		RunWalk = 2;
 		Player.playerInfo.isPlayerRun = false;
 		Player.playerInfo.isPlayerSneaking = true;
 		sprite.spriteName = "Run_IkonN";

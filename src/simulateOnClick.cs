@@ -7,7 +7,7 @@ public class simulateOnClick : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 
-        if (Input.GetKey(key))
+        if (Input.GetKeyDown(key))
             SendMessage("OnClick");        
 	}
 }

@@ -62,6 +62,8 @@ namespace UnityEngine
 		internal static readonly Dictionary<string, float> axes = new Dictionary<string, float>();
 		internal static readonly HashSet<string> buttons = new HashSet<string>();
 		internal static readonly HashSet<KeyCode> keys = new HashSet<KeyCode>();
+		// Keys that went down since the last frame ended.
+		internal static readonly HashSet<KeyCode> keysDown = new HashSet<KeyCode>();
 		internal static readonly HashSet<int> mouseButtons = new HashSet<int>();
 		internal static Touch[] touchList = new Touch[0];
 
@@ -71,6 +73,7 @@ namespace UnityEngine
 		public static float GetAxis(string name) { return axes.TryGetValue(name, out float v) ? v : 0f; }
 		public static bool GetButton(string name) { return buttons.Contains(name); }
 		public static bool GetKey(KeyCode key) { return keys.Contains(key); }
+		public static bool GetKeyDown(KeyCode key) { return keysDown.Contains(key); }
 		public static bool GetKey(string name)
 		{
 			return keys.Any(k => string.Equals(k.ToString(), name, StringComparison.OrdinalIgnoreCase))
@@ -80,7 +83,7 @@ namespace UnityEngine
 
 		internal static void Clear()
 		{
-			axes.Clear(); buttons.Clear(); keys.Clear(); mouseButtons.Clear();
+			axes.Clear(); buttons.Clear(); keys.Clear(); keysDown.Clear(); mouseButtons.Clear();
 			touchList = new Touch[0];
 			mousePosition = Vector3.zero;
 		}

@@ -223,6 +223,7 @@ namespace UnityEngine
 
 		public static void EndOfFrame()
 		{
+			Input.keysDown.Clear();
 			foreach (var d in destroys.Where(d => d.at <= Time.time).ToList())
 			{
 				destroys.Remove(d);

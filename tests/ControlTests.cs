@@ -33,6 +33,9 @@ public class ControlTests : GameTest
 			walk.sway = Obj<WeaponLookSway>("Sway", Find("Holster"));
 			Obj<PlayerCamera>("FollowCamera").player = Find("Player").transform;
 			Obj<FPSInputControllerC>("Vehicle");
+			var button = Obj<TouchButton>("KeyButton", Obj<Camera>("ButtonCamera").gameObject);
+			button.PlaySound = false;
+			Obj("Corner", button.gameObject);
 		});
 		Player.Pause();
 		Assert.Equal(0, Time.timeScale);
@@ -69,8 +72,26 @@ public class ControlTests : GameTest
 		Assert.Equal("Run_IkonN", runZone.GetComponent<UISprite>().spriteName);
 		Host.Click(runZone.gameObject);
 		Host.Step();
+		Assert.False(Player.playerInfo.isPlayerRun || Player.playerInfo.isPlayerSneaking);
+		Assert.Equal("iconWalk", runZone.GetComponent<UISprite>().spriteName);
+		Host.Click(runZone.gameObject);
+		Host.Step();
 		Assert.True(Player.playerInfo.isPlayerRun);
 		Assert.Equal("Run_Ikon", runZone.GetComponent<UISprite>().spriteName);
+
+		// The button's key: held is pressed, the frame after release is a tap, and a press on the
+		// next frame is no tap.
+		var keyButton = Find("KeyButton").GetComponent<TouchButton>();
+		Host.SetKey(keyButton.Pc_Alternative, true);
+		Host.Step();
+		Assert.True(keyButton.ButtonPresed);
+		Host.SetKey(keyButton.Pc_Alternative, false);
+		Host.Step();
+		Assert.True(keyButton.ButtonTaped && !keyButton.ButtonPresed);
+		Host.SetKey(keyButton.Pc_Alternative, true);
+		Host.Step();
+		Assert.False(keyButton.ButtonTaped);
+		Host.SetKey(keyButton.Pc_Alternative, false);
 
 		var vehicle = Find("Vehicle");
 		Host.SetAxis("Vertical", 1);
@@ -143,12 +164,14 @@ public class ControlTests : GameTest
 			var icon = Obj<PickCornerAction>("CornerIcon", Find("HUD"));
 			icon.peepIcon = Obj<UITouchZone>("Peep", icon.gameObject);
 			icon.stickIcon = Obj<UITouchZone>("Stick", icon.gameObject);
+			icon.stickRotationSpeed = 400;
 			corner = Obj<CornerPick>("Corner");
 			corner.transform.position = new Vector3(0, 0, 5);
 			corner.PeekPoint = Obj("PeekPoint", corner.gameObject).transform;
 			corner.PeekPoint.localPosition = new Vector3(0.5f, 1.7f, 0.5f);
 			corner.StickPoint = Obj("StickPoint", corner.gameObject).transform;
 			corner.StickPoint.localPosition = new Vector3(0.3f, 1.7f, 0.3f);
+			corner.StickPoint.localEulerAngles = new Vector3(-10, 0, 0);
 			corner.StickPosition = Obj("StickPosition", corner.gameObject).transform;
 			corner.StickPosition.localPosition = new Vector3(0, 0, -0.3f);
 			behindDoor = Obj<CornerPick>("DoorCorner");
@@ -190,6 +213,12 @@ public class ControlTests : GameTest
 		Host.Click(Find("Stick"));
 		Host.Run(2);
 		Assert.Equal(corner.StickPosition.position, Singles.Player.position);
+		// Held, the look key leans the camera out to the slightly raised stick point.
+		Host.SetKey(KeyCode.Y, true);
+		Host.Run(2);
+		Assert.Equal(corner.StickPoint.position, Singles.MainCamera.parent.position);
+		Host.SetKey(KeyCode.Y, false);
+		Host.Step();
 		Host.Click(Find("Stick"));
 		Host.Step();
 		Assert.Equal(180f, Mathf.Abs(Turned(2, 900)), 1);

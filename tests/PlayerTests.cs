@@ -31,10 +31,17 @@ public class PlayerTests : GameTest
 		Assert.Equal(24, PlayerClass.ammoParabellum);
 		Assert.False(Find("AmmoBox").activeSelf);
 
-		var health = Obj<CollectableHealth>("Medkit");
+		// A pickup whose look is hidden offers nothing until it shows.
+		var medkit = Obj("Medkit");
+		var medkitLook = Obj<MeshRenderer>("MedkitLook", medkit);
+		medkitLook.enabled = false;
+		var health = medkit.AddComponent<CollectableHealth>();
 		health.transform.position = new Vector3(0, 0, 5);
 		Player.playerInfo.Health = 10;
 		Near(new Vector3(0, 0, 5));
+		Assert.False(zone.activeSelf);
+		medkitLook.enabled = true;
+		Host.Run(0.7f);
 		Assert.True(Find("Command4").activeSelf);
 		Near(new Vector3(0, 0, 20));
 		Assert.False(Find("Command4").activeSelf);
@@ -69,8 +76,9 @@ public class PlayerTests : GameTest
 		var health = Obj<CollectableHealth>("Medkit");
 		Assert.False(health.IsValid());
 		Player.playerInfo.Health = 20;
+		health.Health = 30;
 		health.Command();
-		Assert.Equal(60, Player.playerInfo.Health);
+		Assert.Equal(50, Player.playerInfo.Health);
 
 		var mp40 = Obj<CollectibleWeapon>("Mp40Pickup");
 		mp40.gun = Guns.Mp40;
