@@ -273,11 +273,7 @@ public class EnemyDeathAndMovementTests : GameTest
 
 		var log = new System.Collections.Generic.List<string>();
 		Debug.logged += log.Add;
-		// A body shot that takes exactly his health kills him too.
-		var witness = Find("Witness").GetComponent<EnamySoldier>();
-		hit.collider = Obj<BoxCollider>("WitnessBody", witness.gameObject);
-		hit.collider.tag = "EnamySoldier";
-		witness.HitByBullet(ref hit, Vector3.forward, (int)witness.Health);
+		HeadShot("Witness");
 		Host.Run(2);
 		Debug.logged -= log.Add;
 		Assert.Empty(MissionManager.Soldiers);
