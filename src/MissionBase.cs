@@ -90,15 +90,15 @@ public class MissionBase : MonoBehaviour
 		{
 			return;
 		}
-		IAction[] array = null;
+		IAction[] actions = null;
 		for (int i = 0; i < checkpointNumber; i++)
 		{
-			array = minfo.checkpoints[i].GetComponentsInChildren<IAction>(true);
-			if (array != null)
+			actions = minfo.checkpoints[i].GetComponentsInChildren<IAction>(true);
+			if (actions != null)
 			{
-				for (int j = 0; j < array.Length; j++)
+				for (int j = 0; j < actions.Length; j++)
 				{
-					array[j].Action();
+					actions[j].Action();
 				}
 			}
 		}
@@ -123,8 +123,8 @@ public class MissionBase : MonoBehaviour
 		PlayerClass.ammoSyringe = minfo.ammoSyringe;
 		if (!MissionManager.DontTeleport)
 		{
-			Player.playerComponents.playerTrans.position = base.transform.position;
-			Player.playerComponents.playerTrans.rotation = base.transform.rotation;
+			Player.playerComponents.playerTrans.position = transform.position;
+			Player.playerComponents.playerTrans.rotation = transform.rotation;
 		}
 		Player.playerInfo.isOfficer = minfo.PlayerIsOfficer;
 		Player.playerInfo.isWermaht = minfo.PlayerIsWermaht;

@@ -32,31 +32,31 @@ public class MissionCompleteL0 : MonoBehaviour, IEndMission
 
 	private void Mission()
 	{
-		Vector3 vector = Singles.Player.position - base.transform.position;
-		if (vector.sqrMagnitude < 4f && !GestapoToKill.isAlive && !AlarmTrigger.IsAlarmOn)
+		Vector3 toPlayer = Singles.Player.position - transform.position;
+		if (toPlayer.sqrMagnitude < 4f && !GestapoToKill.isAlive && !AlarmTrigger.IsAlarmOn)
 		{
 			missionComplete = true;
 		}
-		if (vector.sqrMagnitude < 4f && GestapoToKill.isAlive && !message)
+		if (toPlayer.sqrMagnitude < 4f && GestapoToKill.isAlive && !message)
 		{
 			MessageLabel.ShowMessage(TextsAndMessages.GestapoKill, true);
 			message = true;
 		}
 		if (!gestapoSet && !GestapoToKill.isAlive)
 		{
-			IDBools.SetBool(5, value: true);
+			IDBools.SetBool(5, true);
 			gestapoSet = true;
 			Invoke("Message", 2f);
 		}
 		if (!uniform && Player.playerInfo.isWermaht)
 		{
-			IDBools.SetBool(4, value: true);
+			IDBools.SetBool(4, true);
 			uniform = true;
 			Invoke("Message", 2f);
 		}
 		// The flag clears only beyond 4 units, so the reminder can show again only after the
 		// player leaves and comes back.
-		if (message && vector.sqrMagnitude > 16f)
+		if (message && toPlayer.sqrMagnitude > 16f)
 		{
 			message = false;
 		}

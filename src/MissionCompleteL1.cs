@@ -89,15 +89,15 @@ public class MissionCompleteL1 : MonoBehaviour, IMission
         {
             return;
         }
-        IAction[] array = null;
+        IAction[] actions = null;
         for (int i = 0; i < checkpointNumber; i++)
         {
-            array = checkpoints[i].GetComponentsInChildren<IAction>(true);
-            if (array != null)
+            actions = checkpoints[i].GetComponentsInChildren<IAction>(true);
+            if (actions != null)
             {
-                for (int j = 0; j < array.Length; j++)
+                for (int j = 0; j < actions.Length; j++)
                 {
-                    array[j].Action();
+                    actions[j].Action();
                 }
             }
         }
@@ -139,8 +139,8 @@ public class MissionCompleteL1 : MonoBehaviour, IMission
         PlayerClass.ammoSyringe = ammoSyringe;
         if (!MissionManager.DontTeleport)
         {
-            Player.playerComponents.playerTrans.position = base.transform.position;
-            Player.playerComponents.playerTrans.rotation = base.transform.rotation;
+            Player.playerComponents.playerTrans.position = transform.position;
+            Player.playerComponents.playerTrans.rotation = transform.rotation;
         }
         Player.playerInfo.isOfficer = PlayerIsOfficer;
         Player.playerInfo.isWermaht = PlayerIsWermaht;
@@ -210,9 +210,9 @@ public class MissionCompleteL1 : MonoBehaviour, IMission
         {
             music = true;
             AmbientSound.ChangeMusic(3, -1f, -1f);
-            BasementPointer.SetActive(value: true);
+            BasementPointer.SetActive(true);
             doorToBasement.Kill();
-            doorToBasement.gameObject.SetActive(value: false);
+            doorToBasement.gameObject.SetActive(false);
         }
     }
 
@@ -275,7 +275,7 @@ public class MissionCompleteL1 : MonoBehaviour, IMission
         ButtonSettings.Blink();
         if (!missionObjectives[0].isComplete)
         {
-            checkpoints[0].SetActive(value: true);
+            checkpoints[0].SetActive(true);
         }
     }
 
@@ -287,7 +287,7 @@ public class MissionCompleteL1 : MonoBehaviour, IMission
         missionObjectives[0].isComplete = true;
         missionObjectives[0].color = Color.green;
         Invoke("ObjectiveDone", 1f);
-        officersOnly.SetActive(value: false);
+        officersOnly.SetActive(false);
     }
 
     /// <summary>

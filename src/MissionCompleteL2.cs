@@ -31,8 +31,8 @@ public class MissionCompleteL2 : MonoBehaviour, IEndMission
 			HaveCipher = true;
 			Invoke("Message", 1f);
 		}
-		Vector3 vector = Singles.Player.position - base.transform.position;
-		if (vector.sqrMagnitude < 4f)
+		Vector3 toPlayer = Singles.Player.position - transform.position;
+		if (toPlayer.sqrMagnitude < 4f)
 		{
 			if (HaveCipher)
 			{
@@ -44,7 +44,7 @@ public class MissionCompleteL2 : MonoBehaviour, IEndMission
 				message = true;
 			}
 		}
-		if (message && vector.sqrMagnitude > 16f)
+		if (message && toPlayer.sqrMagnitude > 16f)
 		{
 			message = false;
 		}

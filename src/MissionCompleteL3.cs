@@ -20,7 +20,7 @@ public class MissionCompleteL3 : MonoBehaviour, IEndMission
 
 	private void Mission()
 	{
-		if ((Singles.Player.position - base.transform.position).sqrMagnitude < 4f)
+		if ((Singles.Player.position - transform.position).sqrMagnitude < 4f)
 		{
 			missionComplete = true;
 		}

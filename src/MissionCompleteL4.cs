@@ -31,17 +31,17 @@ public class MissionCompleteL4 : MonoBehaviour, IEndMission
 
 	private void Mission()
 	{
-		Vector3 vector = Singles.Player.position - base.transform.position;
-		if (vector.sqrMagnitude < 4f && !AlarmTrigger.IsAlarmOn && CommDisabled)
+		Vector3 toPlayer = Singles.Player.position - transform.position;
+		if (toPlayer.sqrMagnitude < 4f && !AlarmTrigger.IsAlarmOn && CommDisabled)
 		{
 			missionComplete = true;
 		}
-		if (vector.sqrMagnitude < 4f && !message && !CommDisabled)
+		if (toPlayer.sqrMagnitude < 4f && !message && !CommDisabled)
 		{
 			message = true;
 			MessageLabel.ShowMessage(TextsAndMessages.ObjectiveNotDone, true);
 		}
-		if (message && vector.sqrMagnitude > 16f)
+		if (message && toPlayer.sqrMagnitude > 16f)
 		{
 			message = false;
 		}

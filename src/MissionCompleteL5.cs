@@ -34,17 +34,17 @@ public class MissionCompleteL5 : MonoBehaviour, IEndMission
 
 	private void Mission()
 	{
-		Vector3 vector = Singles.Player.position - base.transform.position;
-		if (vector.sqrMagnitude < 4f && ChargesSet)
+		Vector3 toPlayer = Singles.Player.position - transform.position;
+		if (toPlayer.sqrMagnitude < 4f && ChargesSet)
 		{
 			missionComplete = true;
 		}
-		if (vector.sqrMagnitude < 4f && !message && !ChargesSet)
+		if (toPlayer.sqrMagnitude < 4f && !message && !ChargesSet)
 		{
 			message = true;
 			MessageLabel.ShowMessage(TextsAndMessages.ObjectiveNotDone, true);
 		}
-		if (message && vector.sqrMagnitude > 16f)
+		if (message && toPlayer.sqrMagnitude > 16f)
 		{
 			message = false;
 		}
@@ -54,10 +54,10 @@ public class MissionCompleteL5 : MonoBehaviour, IEndMission
 		if (!ChargesSet && IDBools.GetBool(11) && IDBools.GetBool(12))
 		{
 			ChargesSet = true;
-			IDBools.SetBool(15, value: true);
+			IDBools.SetBool(15, true);
 			Invoke("Message", 1.5f);
 			AmbientSound.ChangeMusic(3, -1f, -1f);
-			EnableOnChargesSet.SetActive(value: true);
+			EnableOnChargesSet.SetActive(true);
 		}
 		if (!bomb1 && IDBools.GetBool(11))
 		{

@@ -16,7 +16,7 @@ public class MissionFailL0 : MonoBehaviour
 		{
 			Invoke("AlarmRaisd", 4f);
 			Invoke("MissionFailed", 8f);
-			base.enabled = false;
+			enabled = false;
 		}
 	}
 

@@ -34,10 +34,10 @@ public class tut04 : MonoBehaviour
 		label_1.text = TextsAndMessages.Tut4_L1;
 		label_2.text = TextsAndMessages.Tut4_L2;
 		TutorialManager.HudElemenst (true, false, false, false, false);
-		Player.playerComponents.playerTrans.position = base.transform.position;
-		Player.playerComponents.playerTrans.rotation = base.transform.rotation;
+		Player.playerComponents.playerTrans.position = transform.position;
+		Player.playerComponents.playerTrans.rotation = transform.rotation;
 		Player.playerComponents.headTrans.localRotation = Quaternion.identity;
-		base.StartCoroutine (Routine ());
+		StartCoroutine (Routine ());
 	}
 
 	private IEnumerator Routine ()
@@ -89,8 +89,7 @@ public class tut04 : MonoBehaviour
 		MessageLabel.ShowMessage(TextsAndMessages.Tutorial_Magnificent, true);
 		TutorialManager.TutorialNumber++;
 		this.uiRoot_04.SetActive (false);
-		base.gameObject.SetActive (false);
-		yield break;
+		gameObject.SetActive (false);
 	}
 
 	private bool HaveMp40 ()

@@ -41,10 +41,10 @@ public class tut05 : MonoBehaviour
 		PlayerClass.WeaponAddQuaietly (gun);
 
 		TutorialManager.HudElemenst (true, false, false, true, false);
-		Player.playerComponents.playerTrans.position = base.transform.position;
-		Player.playerComponents.playerTrans.rotation = base.transform.rotation;
+		Player.playerComponents.playerTrans.position = transform.position;
+		Player.playerComponents.playerTrans.rotation = transform.rotation;
 		Player.playerComponents.headTrans.localRotation = Quaternion.identity;
-		base.StartCoroutine (Routine ());
+		StartCoroutine (Routine ());
 		
 	}
 
@@ -76,8 +76,7 @@ public class tut05 : MonoBehaviour
 		MessageLabel.ShowMessage (TextsAndMessages.Tutorial_VeryWell, true);
 		TutorialManager.TutorialNumber++;
 		uiRoot_05.SetActive (false);
-		base.gameObject.SetActive (false);
-		yield break;
+		gameObject.SetActive (false);
 	}
 
 	private bool isLuger ()

@@ -57,10 +57,10 @@ public class tut06 : MonoBehaviour
 
         TutorialManager.HudElemenst (true, false, false, true, false);
 		PlayerClass.WeaponSelectSlot (1);
-		Player.playerComponents.playerTrans.position = base.transform.position;
-		Player.playerComponents.playerTrans.rotation = base.transform.rotation;
+		Player.playerComponents.playerTrans.position = transform.position;
+		Player.playerComponents.playerTrans.rotation = transform.rotation;
 		Player.playerComponents.headTrans.localRotation = Quaternion.identity;
-		base.StartCoroutine (Routine ());
+		StartCoroutine (Routine ());
 	}
 
 	private IEnumerator Routine ()
@@ -129,8 +129,7 @@ public class tut06 : MonoBehaviour
 		MessageLabel.ShowMessage (TextsAndMessages.Tutorial_VeryWell, true);
 		TutorialManager.TutorialNumber++;
 		this.uiRoot_06.SetActive (false);
-		base.gameObject.SetActive (false);
-		yield break;
+		gameObject.SetActive (false);
 	}
 
 	private void Ok ()

@@ -19,10 +19,10 @@ public class tut06a : MonoBehaviour
 
     private void Start ()
 	{
-		Player.playerComponents.playerTrans.position = base.transform.position;
-		Player.playerComponents.playerTrans.rotation = base.transform.rotation;
+		Player.playerComponents.playerTrans.position = transform.position;
+		Player.playerComponents.playerTrans.rotation = transform.rotation;
 		Player.playerComponents.headTrans.localRotation = Quaternion.identity;
-		base.StartCoroutine (this.Routine ());
+		StartCoroutine (this.Routine ());
 	}
 
 	private IEnumerator Routine ()
@@ -50,8 +50,7 @@ public class tut06a : MonoBehaviour
 		yield return new WaitForSeconds (1f);
 		MessageLabel.ShowMessage ("Outstanding.", true);
 		TutorialManager.TutorialNumber++;
-		base.gameObject.SetActive (false);
-		yield break;
+		gameObject.SetActive (false);
 	}
 
     private void Ok()

@@ -56,9 +56,9 @@ public class tut07 : MonoBehaviour
 		label_4.text = TextsAndMessages.Tut7_L4;
 		TutorialManager.HudElemenst (true, true, true, true, true);
 		PlayerClass.WeaponSelectSlot (1);
-		Player.playerComponents.playerTrans.position = base.transform.position;
-		Player.playerComponents.playerTrans.rotation = base.transform.rotation;
-		base.StartCoroutine (this.Routine ());
+		Player.playerComponents.playerTrans.position = transform.position;
+		Player.playerComponents.playerTrans.rotation = transform.rotation;
+		StartCoroutine (this.Routine ());
 	}
 
 	private IEnumerator Routine ()
@@ -214,8 +214,7 @@ public class tut07 : MonoBehaviour
 		MessageLabel.ShowMessage(TextsAndMessages.Tutorial_VeryWell, true);
 		TutorialManager.TutorialNumber++;
 		uiRoot_07.SetActive(false);
-		base.gameObject.SetActive(false);
-		yield break;
+		gameObject.SetActive(false);
 	}
 
 	private void Ok ()

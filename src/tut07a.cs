@@ -22,8 +22,8 @@ public class tut07a : MonoBehaviour
 	private void Start ()
 	{
 		this.action = 0;
-		Singles.Player.position = base.transform.position;
-		Singles.Player.rotation = base.transform.rotation;
+		Singles.Player.position = transform.position;
+		Singles.Player.rotation = transform.rotation;
 		Singles.MainCamera.localRotation = Quaternion.identity;
 	}
 
@@ -39,13 +39,13 @@ public class tut07a : MonoBehaviour
 		case 1:
 			break;
 		case 2:
-			base.Invoke ("Message2", 0.2f);
+			Invoke ("Message2", 0.2f);
 			Player.playerInfo.canPlayerChangeWeapon = true;
 			ActionPlus ();
 			break;
 		case 3:
 			if (!gestap.isAlive) {
-				base.Invoke ("ActionPlus", 2f);
+				Invoke ("ActionPlus", 2f);
 				ActionPlus ();
 			}
 			break;
@@ -53,7 +53,7 @@ public class tut07a : MonoBehaviour
 			break;
 		case 5:
 			Message1 ();
-			base.Invoke ("ActionPlus", 1f);
+			Invoke ("ActionPlus", 1f);
 			ActionPlus ();
 			break;
 		case 6:
@@ -94,7 +94,7 @@ public class tut07a : MonoBehaviour
 		key.SetActive(true);
 		Player.playerInfo.canPlayerChangeWeapon = true;
 		ActionPlus();
-		base.Invoke ("ActionPlus", 1f);
+		Invoke ("ActionPlus", 1f);
 	}
 
 	private bool isLuger ()
@@ -126,11 +126,9 @@ public class tut07a : MonoBehaviour
 	private void ShowMassage ()
 	{
 		MessageLabel.ShowMessage (string.Empty, false);
-		string content = "Tutorial";
-		string empty = string.Empty;
 		ActionPlus ();
 		Menus.ShowMessageButton ().Notifi += this.ActionPlus;
-		Menus.ShowMessage (empty, content, this.AditionalMessageData, "Ok");
+		Menus.ShowMessage (string.Empty, "Tutorial", this.AditionalMessageData, "Ok");
 	}
 
 	private void Message1 ()
@@ -167,7 +165,7 @@ public class tut07a : MonoBehaviour
 			}
 		} else {
 			Message4 ();
-			base.Invoke ("ActionPlus", 1f);
+			Invoke ("ActionPlus", 1f);
 			ActionPlus ();
 		}
 	}
@@ -178,10 +176,10 @@ public class tut07a : MonoBehaviour
 		// With action beyond every case, any later Update returns at once, and CancelInvoke drops
 		// the pending increments.
 		this.action = 1000;
-		base.CancelInvoke ();
+		CancelInvoke ();
 		PlayerClass.Mission01Progrss++;
-		foreach (GameObject gameObject in this.ToDisable) {
-			gameObject.SetActive (false);
+		foreach (GameObject target in this.ToDisable) {
+			target.SetActive (false);
 		}
 	}
 
