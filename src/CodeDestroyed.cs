@@ -10,8 +10,8 @@ public class CodeDestroyed : MonoBehaviour
 
     bool playerClose;
 
-    bool b;
-    bool c;
+    bool codeDestroyedShown;
+    bool radioOfficerShown;
 
     public float StopClock = 5;
     public float StopClock2 = 3;
@@ -32,21 +32,21 @@ public class CodeDestroyed : MonoBehaviour
             StopClock2 -= Time.deltaTime;
         }
 
-        if(StopClock < 0 && !b)
+        if(StopClock < 0 && !codeDestroyedShown)
         {
             MessageLabel.ShowMessage(TextsAndMessages.CodeDestroyed, true);
             collectable.isDead = true;
             collectable.gameObject.SetActive(false);
             code.gameObject.SetActive(false);
             Invoke("MissionFailed", 3);
-            b = true;
+            codeDestroyedShown = true;
 
         }
 
-        if(StopClock2 < 0 && !c)
+        if(StopClock2 < 0 && !radioOfficerShown)
         {
             MessageLabel.ShowMessage(TextsAndMessages.RadioOfficer, true);
-            c = true;
+            radioOfficerShown = true;
 
         }
 
