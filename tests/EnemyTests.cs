@@ -271,11 +271,11 @@ public class EnemyDeathAndMovementTests : GameTest
 		Host.Run(3);
 		Assert.True(Find("Witness").GetComponent<EnamyShooter>().enabled);
 
-		var log = new System.Collections.Generic.List<string>();
-		Debug.logged += log.Add;
-		HeadShot("Witness");
-		Host.Run(2);
-		Debug.logged -= log.Add;
+		var log = Logged(() =>
+		{
+			HeadShot("Witness");
+			Host.Run(2);
+		});
 		Assert.Empty(MissionManager.Soldiers);
 		Assert.DoesNotContain(log, line => line.StartsWith("Exception"));
 	}
@@ -460,11 +460,11 @@ public class EnemyDeathAndMovementTests : GameTest
 		Assert.Equal((int)EnamyPatrol2.Idles.LookingAround1, guardAnimator.GetInteger("State"));
 
 		// A destroyed guard is no longer told when the captain moves on.
-		var log = new System.Collections.Generic.List<string>();
-		Debug.logged += log.Add;
-		Object.Destroy(guard.gameObject);
-		Host.Run(6);
-		Debug.logged -= log.Add;
+		var log = Logged(() =>
+		{
+			Object.Destroy(guard.gameObject);
+			Host.Run(6);
+		});
 		Assert.DoesNotContain("OnCaptainStartMove: Guard", log);
 	}
 }

@@ -1,6 +1,7 @@
 // Objects are made as the start makes them: Scenes.Obj.
 global using static Scenes;
 using System;
+using System.Collections.Generic;
 using System.IO;
 using UnityEngine;
 using Xunit;
@@ -48,5 +49,15 @@ public abstract class GameTest : IDisposable
 		hit.collider.tag = "EnamyHead";
 		victim.HitByBullet(ref hit, Vector3.forward, 10);
 		Host.Frames(2);
+	}
+
+	// The log lines written while run runs.
+	protected static List<string> Logged(Action run)
+	{
+		var log = new List<string>();
+		Debug.logged += log.Add;
+		try { run(); }
+		finally { Debug.logged -= log.Add; }
+		return log;
 	}
 }

@@ -12,7 +12,7 @@ public class MissionTests : GameTest
 		LoadLevel(() =>
 		{
 			Find("Mission").transform.position = new Vector3(0, 0, -8);
-			var minfo = Host.GetField<MissionBase.MInfo>(Find("Mission").GetComponent<Mission_0>(), "minfo");
+			var minfo = Host.GetField<MissionBase.MInfo>(Mission, "minfo");
 			minfo.weaponSlots = new[] { minfo.weaponSlots[0], null, minfo.weaponSlots[1] };
 			minfo.ActiveWeapon = 2;
 		});
@@ -144,7 +144,7 @@ public class MissionTests : GameTest
 			Host.SetField(done, "isComplete", new[] { true, false, false, false, false });
 			Host.SetField(done, "isVisible", new[] { true, true, false, true, false });
 			Host.SetField(done, "color", new Color[5]);
-			Host.GetField<MissionBase.MInfo>(Find("Mission").GetComponent<Mission_0>(), "minfo").checkpoints = new[] { actions };
+			Host.GetField<MissionBase.MInfo>(Mission, "minfo").checkpoints = new[] { actions };
 		};
 		LoadLevel(build);
 		Host.Click(Find("Continue"));
@@ -244,7 +244,7 @@ public class MissionTests : GameTest
 				cps[i] = Obj("Checkpoint" + i);
 				Obj<Action_Teleport>("Teleport", cps[i]).transform.position = new Vector3(i + 1, 0, 0);
 			}
-			Host.GetField<MissionBase.MInfo>(Find("Mission").GetComponent<Mission_0>(), "minfo").checkpoints = cps;
+			Host.GetField<MissionBase.MInfo>(Mission, "minfo").checkpoints = cps;
 		});
 		Find("Mission").GetComponent<Mission_0>().RestoreCheckpoint(2);
 		Assert.Equal(new Vector3(2, 0, 0), Singles.Player.position);
